@@ -1,0 +1,331 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using GALRANIA.Common;
+using Rebex.Net;
+
+namespace AllaRa.Destination.SFTP
+{
+	/// <summary>
+	/// Uploads released files over SFTP. It keeps a per-session record of uploaded files and of
+	/// remote directories already known to exist, which saves server round trips.
+	/// </summary>
+	internal class DestRebexSftp : IDestination, IDisposable
+	{
+		private readonly Sftp	m_Ftp;
+		private bool			m_DeleteFiles;
+		private readonly List<string> m_FilesCreated;
+		private readonly List<string> m_DirectoriesCreated;
+		private readonly List<string> m_ExistingDirectories;
+		private readonly bool						m_NoList;
+
+        internal DestRebexSftp(string host, int timeout, int port, string userName, bool usePassword, string password,
+                                    string keyFileName, int proxyType, string proxyHost, int proxyPort, string proxyUserName, string proxyPassword, bool highSpeed, bool noList, string logFile)
+		{
+			m_Ftp = new Sftp();
+			// The timeout arrives in seconds, so 30 becomes 30000.
+			m_Ftp.Timeout = timeout * 1000;	// Rebex uses miliseconds.
+			m_NoList = noList;
+			if (highSpeed)
+			{
+				m_Ftp.Options = m_Ftp.Options | SftpOptions.QuickTransfer;
+			}
+			if (!string.IsNullOrEmpty(logFile))
+			{
+				m_Ftp.LogWriter = new Rebex.FileLogWriter(logFile, Rebex.LogLevel.Info);
+			}
+            if (proxyType != (int)ProxyType.None)
+            {
+                m_Ftp.Proxy.ProxyType = (ProxyType)proxyType;
+                m_Ftp.Proxy.Host = proxyHost;
+                m_Ftp.Proxy.Port = proxyPort;
+                m_Ftp.Proxy.UserName = proxyUserName;
+                m_Ftp.Proxy.Password = proxyPassword;
+            }
+			// Options, log writer and proxy are all set before Connect, so they apply to this
+			// connection.
+			m_Ftp.Connect(host, port);
+			if (usePassword)
+			{
+				m_Ftp.Login(userName, password);
+			}
+			else
+			{
+				// The key file is loaded with no passphrase.
+				SshPrivateKey keyFile = new SshPrivateKey(keyFileName, null);
+				m_Ftp.Login(userName, keyFile);
+			}
+			// Stays true until Close stores the outcome as !succeeded.
+			m_DeleteFiles = true;
+			m_FilesCreated = new List<string>();
+			m_DirectoriesCreated = new List<string>();
+			m_ExistingDirectories = new List<string>();
+		}
+
+		/// <summary>
+		/// Normalises the path the same way UploadFile does, so files uploaded in this session are
+		/// found in m_FilesCreated without asking the server.
+		/// </summary>
+		public bool FileExists(string destinationFileName)
+		{
+			// Example: "\\out\\x.pdf" becomes "/out/x.pdf".
+			destinationFileName = destinationFileName.Replace('\\', '/').Replace("//", "/");
+			return m_FilesCreated.Contains(destinationFileName) || m_Ftp.FileExists(destinationFileName);
+		}
+
+		/// <summary>
+		/// overwriteMode 0 throws if the target exists. Mode 2 skips the upload when the remote
+		/// size matches, and otherwise deletes the remote file first. Any other value goes straight
+		/// to the upload.
+		/// </summary>
+		public void UploadFile(string sourceFileName, string destinationFileName, int overwriteMode, bool download)
+		{
+			FileInfo source = new FileInfo(sourceFileName);
+			long length = source.Length;
+
+			destinationFileName = destinationFileName.Replace('\\', '/').Replace("//", "/");
+
+			if (!m_NoList) /* Skip directory creation. To improve performance. */
+			{
+				// On Windows, GetDirectoryName turns '/' back into '\\', so the result is
+				// converted again: "/out/a/x.pdf" gives "\\out\\a", then "/out/a".
+				CreatePath(Path.GetDirectoryName(destinationFileName).Replace('\\', '/'));
+			}
+
+			switch (overwriteMode)
+			{
+				case 0: // error
+					if (m_Ftp.FileExists(destinationFileName))
+					{
+                        throw new Exception("File already exists.");
+					}
+					break;
+				case 2: // size
+					if (m_Ftp.FileExists(destinationFileName))
+					{
+						// A matching size counts as already uploaded and is recorded, so
+						// FileExists reports it.
+						if (length == m_Ftp.GetFileLength(destinationFileName))
+						{
+							m_FilesCreated.Add(destinationFileName);
+							return;
+						}
+						m_Ftp.DeleteFile(destinationFileName);
+					}
+					break;
+			}
+
+			// The check download goes next to the source file. The finally block removes it
+			// whether the check passes or throws.
+			string downloadFileName = sourceFileName + ".tmp";
+
+			long transferredLength = m_Ftp.PutFile(sourceFileName, destinationFileName);
+
+			// A zero-length source fails here, after PutFile has already written the remote file.
+			if (length == 0)
+			{
+				throw new Exception("Trying to send an empty file.");
+			}
+			if (transferredLength != length)
+			{
+				throw new Exception(string.Format("File transfer failed. File size: {0} bytes, {1} bytes sent.", length, transferredLength));
+			}
+			if (download)
+			{
+				try
+				{
+					long downloadLength = m_Ftp.GetFile(destinationFileName, downloadFileName);
+					if (downloadLength != length)
+					{
+						throw new Exception(string.Format("File transfer check failed. File size: {0} bytes, {1} bytes received.", length, downloadLength));
+					}
+					if (!FilesAreEqual(source, new FileInfo(downloadFileName)))
+					{
+						throw new Exception("File transfer check failed. Download file is different.");
+					}
+				}
+				finally
+				{
+					Utilities.DeleteFile(downloadFileName);
+				}
+			}
+
+			// Recorded only after every check has passed. Any failure throws before this line.
+			m_FilesCreated.Add(destinationFileName);
+		}
+
+		/// <summary>
+		/// Compares 8096-byte blocks as 8-byte Int64 words. Bytes past the count read in the last
+		/// block are left over from the previous block, which already compared equal in both
+		/// buffers, so they cannot cause a false mismatch.
+		/// </summary>
+		private static bool FilesAreEqual(FileInfo file1, FileInfo file2)
+		{
+			if (file1.Length != file2.Length)
+				return false;
+
+		    byte[] one = new byte[8096];
+		    byte[] two = new byte[8096];
+		    using (var fs1 = file1.OpenRead())
+			using (var fs2 = file2.OpenRead())
+			{
+			    while (true) // Cannot use do-while with assignment in the condition
+			    {
+			        int i1 = fs1.Read(one, 0, 8096);
+
+					if (i1 != fs2.Read(two, 0, 8096))
+					{
+						return false;
+					}
+					if (0 == i1)
+					{
+						return true;
+					}
+					// Example: 8096 bytes read gives 1012 words, and 10 bytes read gives 2 words.
+					int longCount = (int)Math.Ceiling(i1/8.0);
+
+			        for (int i = 0; i < longCount; i++)
+			        {
+			            if (BitConverter.ToInt64(one, i*8) != BitConverter.ToInt64(two, i*8))
+			            {
+							return false;
+						}
+					}
+				}
+            }
+		}
+
+		/// <summary>
+		/// Returns "/" when the current directory is empty, cannot be confirmed, or any call
+		/// throws.
+		/// </summary>
+		public string GetRoot()
+		{
+			try
+			{
+				var initPath = m_Ftp.GetCurrentDirectory();
+				if(!string.IsNullOrEmpty(initPath) && DirectoryExists(initPath))
+					return initPath;
+			}
+			catch (Exception)
+			{
+			}
+			return "/";
+		}
+		/// <summary>
+		/// Returns subfolders sorted by name. Errors are swallowed, so the list holds whatever was
+		/// collected before the failure. ChangeDirectory also moves the session's working
+		/// directory.
+		/// </summary>
+		public List<Folder> GetFolders(Folder folder)
+		{
+			var folders = new SortedList<string, Folder>();
+			try
+			{
+				m_Ftp.ChangeDirectory(folder.Path);
+				var list = m_Ftp.GetList();
+				foreach(var item in list)
+				{
+					if(item.IsDirectory)
+					{
+						folders.Add(item.Name, new Folder(item.Name, folder.Path));
+					}
+				}
+			}
+			catch (Exception)
+			{
+			}
+			var output = new List<Folder>();
+			foreach (var pair in folders)
+			{
+				output.Add(pair.Value);
+			}
+			return output;
+		}
+		public void Close(bool succeeded)
+		{
+			m_DeleteFiles = !succeeded;
+			Dispose();
+		}
+
+		#region IDisposable Members
+
+		~DestRebexSftp()
+		{
+			// Finalizer calls Dispose(false)
+			Dispose(false);
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+		private bool disposed = false;
+
+		/// <summary>
+		/// Only an explicit Dispose or Close disconnects. The finalizer path does nothing.
+		/// </summary>
+		protected virtual void Dispose(bool disposing)
+		{
+			// Check to see if Dispose has already been called.
+			if (!disposed)
+			{
+				// If disposing equals TRUE, dispose all managed 
+				// and unmanaged resources.
+				if (disposing)
+				{
+					// Dispose managed resources.
+					CloseFtp();
+				}
+			}
+			disposed = true;
+		}
+		#endregion
+
+		private void CloseFtp()
+		{
+			m_Ftp.Disconnect();
+		}
+
+		/// <summary>
+		/// Builds each prefix from the root with a leading '/'. For example, "out/a" checks "/out"
+		/// and then "/out/a". Inserting at 0 keeps both lists newest-first.
+		/// </summary>
+		private void CreatePath(string directory)
+		{
+			if (m_ExistingDirectories.Contains(directory))//performance optimization
+				return;
+
+			var path = string.Empty;
+			foreach (var directoryName in directory.Split('/'))
+			{
+				if (string.Empty != directoryName)
+				{
+					path = string.Format(@"{0}/{1}", path, directoryName);
+
+					if (m_ExistingDirectories.Contains(path))	// performance optimization
+						continue;
+					
+					if (!DirectoryExists(path)) // performance optimization
+					{
+						CreateDirectory(path);
+						m_DirectoriesCreated.Insert(0, path);
+					}
+					m_ExistingDirectories.Insert(0, path);
+				}
+			}
+		}
+
+		private void CreateDirectory(string directory)
+		{
+			m_Ftp.CreateDirectory(directory);
+		}
+
+		private bool DirectoryExists(string directory)
+		{
+			return m_Ftp.DirectoryExists(directory);
+		}
+	}
+}

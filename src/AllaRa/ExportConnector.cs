@@ -190,7 +190,7 @@ namespace AllaRa
             }
             m_ImageDocumentName = string.Empty;
             m_ImageTempDocumentName = string.Empty;
-            if (GALRANIA.Common.ExportConnectorEnums.ImageFileLevel.Batch == m_Settings.ImageFileLevel && null != m_ImageConverter)
+            if (FolderSettings.ImageLevel.Batch == m_Settings.ImageFileLevel && null != m_ImageConverter)
             {
                 int version = 1;
                 while (true)
@@ -356,7 +356,7 @@ namespace AllaRa
             }
             if (null != m_Text)
             {
-                if (GALRANIA.Common.ExportConnectorEnums.FullTextFileLevel.Batch == m_Settings.FullTextFileLevel)
+                if (FolderSettings.FullTextLevel.Document == m_Settings.FullTextFileLevel)
                 {
                     string textDocumentName = string.Empty;
                     int version = 1;
@@ -421,7 +421,7 @@ namespace AllaRa
             }
             // Document-level images are uploaded last, after the index and text files for this
             // document. Batch-level images are skipped here because EndBatch uploads them.
-            if ((0 < normDoc.PageCount) && (null != m_ImageConverter) && (GALRANIA.Common.ExportConnectorEnums.ImageFileLevel.Batch != m_Settings.ImageFileLevel))
+            if ((0 < normDoc.PageCount) && (null != m_ImageConverter) && (FolderSettings.ImageLevel.Batch != m_Settings.ImageFileLevel))
             {
                 UploadFile(imageTempDocumentName, imageDocumentName, m_Settings.OverwriteMode, m_Settings.DownloadFile);
             }
@@ -625,9 +625,9 @@ namespace AllaRa
                 // Batch and document index files are only created when images are not at batch
                 // level. So when the batch image level is chosen, m_IndexBatch and m_IndexDocument
                 // stay null.
-                if (ExportConnectorEnums.ImageFileLevel.Batch != m_Settings.ImageFileLevel && m_Settings.BatchIndexCreate && m_Settings.BatchIndexFileType == cbExporter.Id) m_IndexBatch = (AllaRa.CB_Exporter.Index.Batch.ICBExporterIndexBatch)cbExporter;
+                if (FolderSettings.ImageLevel.Batch != m_Settings.ImageFileLevel && m_Settings.BatchIndexCreate && m_Settings.BatchIndexFileType == cbExporter.Id) m_IndexBatch = (AllaRa.CB_Exporter.Index.Batch.ICBExporterIndexBatch)cbExporter;
                 // Same batch-level restriction as for the batch index.
-                if (ExportConnectorEnums.ImageFileLevel.Batch != m_Settings.ImageFileLevel && m_Settings.DocumentIndexCreate && m_Settings.DocumentIndexFileType == cbExporter.Id) m_IndexDocument = (AllaRa.CB_Exporter.Index.Document.ICBExporterIndexDocument)cbExporter;
+                if (FolderSettings.ImageLevel.Batch != m_Settings.ImageFileLevel && m_Settings.DocumentIndexCreate && m_Settings.DocumentIndexFileType == cbExporter.Id) m_IndexDocument = (AllaRa.CB_Exporter.Index.Document.ICBExporterIndexDocument)cbExporter;
                 if (m_Settings.FullTextCreate && m_Settings.FullTextFileType == cbExporter.Id) m_Text = (AllaRa.CB_Exporter.Index.Text.ICBExporterText)cbExporter;
             }
             // Each selected exporter loads its own options from the shared serialized exporter

@@ -1403,17 +1403,17 @@ namespace AllaRa.Dialog {
 
                         case Protocol.Ftp:
                             // Connect FTP
-                            destination = new DestRebexFtps(Host, Timeout, Port, UserName, Password, FtpSslMode.None, (TlsVersion) 0, ProxyType, ProxyHost, ProxyPort, ProxyUserName, ProxyPassword, HighSpeed, NoList, logName);
+                            destination = new DestRebexFtps(Host, Timeout, Port, UserName, Password, ExtendedLogins.ImplicitOrNone, (TlsVersion) 0, ProxyType, ProxyHost, ProxyPort, ProxyUserName, ProxyPassword, HighSpeed, NoList, logName);
                             break;
 
                         case Protocol.FtpSE:
                             // Connect FTPS (explicit)
-                            destination = new DestRebexFtps(Host, Timeout, Port, UserName, Password, FtpSslMode.Explicit, SslAllowedVersions, ProxyType, ProxyHost, ProxyPort, ProxyUserName, ProxyPassword, HighSpeed, NoList, logName);
+                            destination = new DestRebexFtps(Host, Timeout, Port, UserName, Password, ExtendedLogins.Explicit, SslAllowedVersions, ProxyType, ProxyHost, ProxyPort, ProxyUserName, ProxyPassword, HighSpeed, NoList, logName);
                             break;
 
                         case Protocol.FtpSI:
                             // Connect FTPS (implicit)
-                            destination = new DestRebexFtps(Host, Timeout, Port, UserName, Password, FtpSslMode.Implicit, SslAllowedVersions, ProxyType, ProxyHost, ProxyPort, ProxyUserName, ProxyPassword, HighSpeed, NoList, logName);
+                            destination = new DestRebexFtps(Host, Timeout, Port, UserName, Password, ExtendedLogins.Implicit, SslAllowedVersions, ProxyType, ProxyHost, ProxyPort, ProxyUserName, ProxyPassword, HighSpeed, NoList, logName);
                             break;
 
                         case Protocol.SFtp:

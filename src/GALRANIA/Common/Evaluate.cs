@@ -63,7 +63,7 @@ namespace GALRANIA.Common
     /// </summary>
     internal string Caption(int firstIndexFieldId, List<string> indexFieldValues)
     {
-      if (Tag.StartsWith("<çàùexValue"))
+      if (Tag.StartsWith("<çàùexValue") || Tag.StartsWith("<IndexValue"))
       {
         if (firstIndexFieldId + indexFieldValues.Count <= Id)
         {
@@ -81,7 +81,7 @@ namespace GALRANIA.Common
 
     internal void UpdateShow(List<string> indexFieldNames)
     {
-      if (Tag.StartsWith("<çàùexValue"))
+      if (Tag.StartsWith("<çàùexValue") || Tag.StartsWith("<IndexValue"))
       {
         ShowValue = string.Empty; // No field name yet
         
@@ -97,6 +97,20 @@ namespace GALRANIA.Common
         }
       }
     }
+  }
+
+  /// <summary>
+  /// The option of EvaluateText: EvaluateOptionCau under the name the newer evaluators use.
+  /// </summary>
+  internal class EvaluateOption : EvaluateOptionCau
+  {
+    internal EvaluateOption(string menu, string subMenu, string text, string value,
+      string help, string tag, bool id) : base(menu, subMenu, text, value, help, tag, id) { }
+
+    internal EvaluateOption(string menu, string subMenu, string text, string value,
+      string help, string tag) : base(menu, subMenu, text, value, help, tag) { }
+
+    internal EvaluateOption(EvaluateOptionCau option, string value) : base(option, value) { }
   }
 
   /// <summary>

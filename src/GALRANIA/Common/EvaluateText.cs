@@ -5,8 +5,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Container;
 using DevExpress.XtraEditors;
 
-using CALBENOR.Common;
-
 namespace GALRANIA.Common {
     #region class EvaluateText ------------------------------------------------
     /// <summary>

@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Xml;
 
-using CALBENOR.Common;
-
 namespace GALRANIA.Common {
     /// <summary>
     /// Builds an XML settings file in memory and writes it on Save, Close or Dispose. Elements are

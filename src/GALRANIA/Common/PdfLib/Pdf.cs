@@ -1665,10 +1665,14 @@ namespace GALRANIA.Common.PdfLib {
         #endregion
 
         public DateTime BootUpTime () {
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher (new SelectQuery ("SELECT LastBootUpTime FROM Win32_OperatingSystem WHERE Primary='true'"));
-            foreach (ManagementObject operatingSystem in searcher.Get ()) {
-                return ManagementDateTimeConverter.ToDateTime (operatingSystem.Properties["LastBootUpTime"].Value.ToString ());
+            try {
+                ManagementObjectSearcher searcher = new ManagementObjectSearcher (new SelectQuery ("SELECT LastBootUpTime FROM Win32_OperatingSystem WHERE Primary='true'"));
+                foreach (ManagementObject operatingSystem in searcher.Get ()) {
+                    return ManagementDateTimeConverter.ToDateTime (operatingSystem.Properties["LastBootUpTime"].Value.ToString ());
+                }
             }
+            // Mono has no WMI: the boot time then comes from the milliseconds since the system started.
+            catch (NotImplementedException) { return DateTime.Now.AddMilliseconds (-Environment.TickCount); }
             throw new Exception ("Can't find BootUp time.");
         }
 

@@ -101,33 +101,31 @@ namespace GALRANIA.Common.PdfLib
                 }
                 if (0 != (settings.Allowed & PdfSettings.Permissions.Modify))
                 {
-                    // Modify also sets the print bit, so allowing modification always allows
-                    // printing.
-                    m_UserPermissions |= (1 << 2) | (1 << 11);
+                    m_UserPermissions |= (1 << 3);
                 }
                 if (0 != (settings.Allowed & PdfSettings.Permissions.Copy))
                 {
-                    m_UserPermissions |= (1 << 3);
+                    m_UserPermissions |= (1 << 4);
                 }
                 if (0 != (settings.Allowed & PdfSettings.Permissions.Note))
                 {
-                    m_UserPermissions |= (1 << 4);
+                    m_UserPermissions |= (1 << 5);
                 }
                 if (0 != (settings.Allowed & PdfSettings.Permissions.FillForms))
                 {
-                    m_UserPermissions |= (1 << 5);
+                    m_UserPermissions |= (1 << 8);
                 }
                 if (0 != (settings.Allowed & PdfSettings.Permissions.DisabilityAccess))
                 {
-                    m_UserPermissions |= (1 << 8);
+                    m_UserPermissions |= (1 << 9);
                 }
                 if (0 != (settings.Allowed & PdfSettings.Permissions.Assemble))
                 {
-                    m_UserPermissions |= (1 << 9);
+                    m_UserPermissions |= (1 << 10);
                 }
                 if (0 != (settings.Allowed & PdfSettings.Permissions.HighQualityPrint))
                 {
-                    m_UserPermissions |= (1 << 10);
+                    m_UserPermissions |= (1 << 11);
                 }
 
                 // Order matters: the owner entry is needed to derive the file key, and the file
@@ -1006,12 +1004,17 @@ namespace GALRANIA.Common.PdfLib
         /// <returns></returns>
         public DateTime BootUpTime()
         {
-            var searcher = new ManagementObjectSearcher(new SelectQuery("SELECT LastBootUpTime FROM Win32_OperatingSystem WHERE Primary='true'"));
-            foreach (var o in searcher.Get())
+            try
             {
-                var managementObject = (ManagementObject)o;
-                return ManagementDateTimeConverter.ToDateTime(managementObject.Properties["LastBootUpTime"].Value.ToString());
+                var searcher = new ManagementObjectSearcher(new SelectQuery("SELECT LastBootUpTime FROM Win32_OperatingSystem WHERE Primary='true'"));
+                foreach (var o in searcher.Get())
+                {
+                    var managementObject = (ManagementObject)o;
+                    return ManagementDateTimeConverter.ToDateTime(managementObject.Properties["LastBootUpTime"].Value.ToString());
+                }
             }
+            // Mono has no WMI: the boot time then comes from the milliseconds since the system started.
+            catch (NotImplementedException) { return DateTime.Now.AddMilliseconds(-Environment.TickCount); }
             throw new Exception("Can't find BootUp time.");
         }
         #endregion

@@ -127,7 +127,7 @@ namespace AllaRa.CB_Exporter.Image.PDF
             {
                 // Both converters must be present: the image PDF/A-1a converter supplies the
                 // settings, and the PDF/A-1a converter does the work.
-                m_PdfKxp32 = "3.1" != Utilities.ExpressVer() && 
+                m_PdfKxp32 = "3.1" != GALRANIA.Common.Utilities.ExpressVer() && 
                     m_Settings.Flavour.Equals(new System.Guid("{2b1f36cb-d295-45c4-85cb-11d743dfdbe4}"));
 
                 if (m_PdfKxp32)
@@ -163,7 +163,7 @@ namespace AllaRa.CB_Exporter.Image.PDF
                     }
                     else
                     {
-                        byte[] bytes = Utilities.SerializeExporter(kpImageConverterKxp32ImagePdf1a);
+                        byte[] bytes = GALRANIA.Common.Utilities.SerializeExporter(kpImageConverterKxp32ImagePdf1a);
 
                         string settings = System.Text.Encoding.UTF8.GetString(bytes);
                         XmlDocument exporter = new XmlDocument();
@@ -173,7 +173,7 @@ namespace AllaRa.CB_Exporter.Image.PDF
                         // saved.
                         exporter.DocumentElement.SelectSingleNode("PDFACompliance").InnerText = "PCM_Pdfa_1a";
                         bytes = System.Text.Encoding.UTF8.GetBytes(exporter.OuterXml);
-                        Utilities.DeserializeExporter(kpImageConverterKxp32Pdf1a, bytes);
+                        GALRANIA.Common.Utilities.DeserializeExporter(kpImageConverterKxp32Pdf1a, bytes);
                         m_DocumentConverter = kpImageConverterKxp32Pdf1a;
                     }
                 }
@@ -191,10 +191,10 @@ namespace AllaRa.CB_Exporter.Image.PDF
                                 m_DocumentConverter = exporter as Kofax.Eclipse.Base.IDocumentOutputConverter;
 
                                 // {b8ed3080-72c5-4f2b-976d-3629dd70cd48} Kp image converter KXP 32 (pdf 1a)
-                                if ("3.1" != Utilities.ExpressVer() && 
+                                if ("3.1" != GALRANIA.Common.Utilities.ExpressVer() && 
                                     m_Settings.Flavour.Equals(new System.Guid("{b8ed3080-72c5-4f2b-976d-3629dd70cd48}")))
                                 {
-                                    byte[] serialized = Utilities.SerializeExporter(m_DocumentConverter);
+                                    byte[] serialized = GALRANIA.Common.Utilities.SerializeExporter(m_DocumentConverter);
                                     string settings = System.Text.Encoding.UTF8.GetString(serialized);
                                     System.Xml.XmlDocument exporterSettings = new System.Xml.XmlDocument();
                                     exporterSettings.LoadXml(settings);
@@ -274,7 +274,7 @@ namespace AllaRa.CB_Exporter.Image.PDF
         {
             // A failed or cancelled batch writes no combined file and leaves any earlier file
             // untouched.
-            if (result == Kofax.Eclipse.Base.ReleaseResult.Succeeded
+            if (result == Kofax.Eclipse.Base.ReleaseResult.Success
                 && !String.IsNullOrEmpty(m_ImageFileName))
             {
                 // A batch with no pages produces no file at all.

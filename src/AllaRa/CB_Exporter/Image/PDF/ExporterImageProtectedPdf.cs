@@ -210,10 +210,10 @@ namespace AllaRa.CB_Exporter.Image.PDF
             m_Exporter.Setup(m_ReleaseData, m_Documents);
 
             // {b8ed3080-72c5-4f2b-976d-3629dd70cd48} Kp image converter KXP 32 (pdf 1a)
-            if ("3.1" != Utilities.ExpressVer() && 
+            if ("3.1" != GALRANIA.Common.Utilities.ExpressVer() && 
                 m_Exporter.Id.Equals(new System.Guid("{b8ed3080-72c5-4f2b-976d-3629dd70cd48}")))
             {
-                byte[] serialized = Utilities.SerializeExporter(m_Exporter);
+                byte[] serialized = GALRANIA.Common.Utilities.SerializeExporter(m_Exporter);
                 string settings = System.Text.Encoding.UTF8.GetString(serialized);
                 System.Xml.XmlDocument exporter = new System.Xml.XmlDocument();
                 exporter.LoadXml(settings);
@@ -229,7 +229,7 @@ namespace AllaRa.CB_Exporter.Image.PDF
                         @"PDF/A - Setup");
                     pdfACompliance.InnerText = "PCM_Pdfa_1a";
                     serialized = System.Text.Encoding.UTF8.GetBytes(exporter.OuterXml);
-                    Utilities.DeserializeExporter(m_Exporter, serialized);
+                    GALRANIA.Common.Utilities.DeserializeExporter(m_Exporter, serialized);
                 }
             }
         }

@@ -215,9 +215,9 @@ namespace AllaRa.CB_Exporter.Image.PDF
             InitializeComponent();
 
             m_ImageLevel = imageLevel;
-            // Below FullyCompliant, bookmarks are hidden and "Show Bookmarks" (index 2) is removed
-            // from the navigation list, so Navigate can only be 0 or 1 at this level.
-            if (m_ImageLevel != FolderSettings.ImageLevel.FullyCompliant)
+            // Except at Batch level, bookmarks are hidden and "Show Bookmarks" (index 2) is removed
+            // from the navigation list, so Navigate can only be 0 or 1 there.
+            if (m_ImageLevel != FolderSettings.ImageLevel.Batch)
             {
                 lblBookmarks.Visible = false; // hide the elements
                 lstBookmarks.Visible = false; // hide the elements

@@ -294,7 +294,7 @@ namespace AllaRa.CB_Exporter.Image.TIF
 			}
 
 			// Search all export engine directories
-			foreach (string dllFileName in Directory.GetFiles(Utilities.GetSpecialName(Utilities.SpecialName.ExpressExportersDirectory, ""), "*.dll"))
+			foreach (string dllFileName in Directory.GetFiles(GALRANIA.Common.Utilities.GetSpecialName(GALRANIA.Common.Utilities.SpecialName.ExpressExportersDirectory, ""), "*.dll"))
 			{
 				// Assemblies that fail to load or to list their types are skipped. The first
 				// matching type found, in directory file order, wins.

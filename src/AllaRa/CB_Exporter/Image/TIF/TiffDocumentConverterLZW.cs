@@ -52,7 +52,7 @@ namespace AllaRa.CB_Exporter.Image.TIF
 
 				// Every page is scaled before encoding, including the first.
 				firstImg.Bitmap = firstImg.Bitmap.Resize( scale );
-				ImageCodecInfo codecInfo = Utilities.GetImageCodecInfo("image/tiff");
+				ImageCodecInfo codecInfo = GALRANIA.Common.Utilities.GetImageCodecInfo("image/tiff");
 				EncoderParameters encoderParams = new EncoderParameters( 2 );
 
 				// Encoder.Compression: Specifies the scheme to use when compressing an image.

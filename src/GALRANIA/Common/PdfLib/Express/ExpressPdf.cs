@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using System.Xml;
-using Kofax.CaptureSV.PdfTools;
 
 namespace GALRANIA.Common.PdfLib.Express {
     internal class ExpressPdf {

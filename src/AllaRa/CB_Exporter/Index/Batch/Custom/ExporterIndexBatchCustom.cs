@@ -123,8 +123,8 @@ namespace AllaRa.CB_Exporter.Index.Batch.Custom
     public void StartBatch(IBatch batch, IDictionary<string, string> releaseData, IApplication licenseData, DateTime exportStart, string exportPath, string indexFileName)
     {
       m_Batch = batch;
-      m_BatchPageCount = Utilities.BatchPageCount(batch);
-      m_BatchSheetCount = Utilities.BatchSheetCount(batch);
+      m_BatchPageCount = GALRANIA.Common.Utilities.BatchPageCount(batch);
+      m_BatchSheetCount = GALRANIA.Common.Utilities.BatchSheetCount(batch);
       m_ExportStart = exportStart;
       m_Doc = new TxtCustomDoc(indexFileName, m_Encoding);
       // Reset for every batch so each index file gets its own header.
@@ -143,10 +143,10 @@ namespace AllaRa.CB_Exporter.Index.Batch.Custom
       {
         // The flag is set here so that the header and footer are evaluated only once per batch.
         m_HeaderWritten = true;
-        string header = EvaluateBatchHeader.Instance.Evaluate(m_Header, remoteImageFileName, m_Batch.Name, (long)m_Batch.DocumentCount, m_BatchPageCount, m_BatchSheetCount, m_ExportStart, indexFieldValues);
+        string header = EvaluateBatchHeader.Instance.Evaluate(m_Header, remoteImageFileName, m_Batch.Name, m_Batch.DocumentCount, m_BatchPageCount, m_BatchSheetCount, m_ExportStart, indexFieldValues);
         // The footer is filled in once, from the first document's image name and index values, so
         // later documents never change it.
-        m_FooterValue = EvaluateBatchHeader.Instance.Evaluate(m_Footer, remoteImageFileName, m_Batch.Name, (long)m_Batch.DocumentCount, m_BatchPageCount, m_BatchSheetCount, m_ExportStart, indexFieldValues);        
+        m_FooterValue = EvaluateBatchHeader.Instance.Evaluate(m_Footer, remoteImageFileName, m_Batch.Name, m_Batch.DocumentCount, m_BatchPageCount, m_BatchSheetCount, m_ExportStart, indexFieldValues);        
         m_Doc.Append(header);
       }
       

@@ -6,12 +6,12 @@ using System.Diagnostics;
 using System.Windows.Forms;
 
 using GALRANIA.Common;
-using GALRANIA.Common.TxtDoc;
+using static GALRANIA.Common.TxtDoc;
 using Kofax.Eclipse.Base;
 using GALRANIA.Common.PdfLib;
 using GALRANIA.Common.PdfLib.Express;
 
-using FolderSettings;
+using static AllaRa.FolderSettings;
 
 namespace AllaRa.CB_Exporter.Index.Text.TXT
 {
@@ -118,7 +118,7 @@ namespace AllaRa.CB_Exporter.Index.Text.TXT
                      exporter is IDocumentOutputConverter )
                 {
                     m_DocumentConverter = exporter as IDocumentOutputConverter;
-                    m_ExporterData      = Utilities.SerializeExporter( m_DocumentConverter );
+                    m_ExporterData      = GALRANIA.Common.Utilities.SerializeExporter( m_DocumentConverter );
                     break;
                 }
             }
@@ -165,12 +165,12 @@ namespace AllaRa.CB_Exporter.Index.Text.TXT
         {
             // Loads this exporter's OCR languages and fast mode into the shared PDF exporter for
             // this conversion only.
-            Utilities.DeserializeExporter( m_DocumentConverter, ExpressPdf.Serialize( m_OcrLanguages, m_OcrFastMode ) );
+            GALRANIA.Common.Utilities.DeserializeExporter( m_DocumentConverter, ExpressPdf.Serialize( m_OcrLanguages, m_OcrFastMode ) );
 
             m_DocumentConverter.Convert( ( pageNumber == -1 ) ? document : (IDocument)new Image.SinglepageDocument( document, pageNumber ), tempFileName );
 
             // Puts back the settings captured in StartBatch.
-            Utilities.DeserializeExporter( m_DocumentConverter, m_ExporterData );
+            GALRANIA.Common.Utilities.DeserializeExporter( m_DocumentConverter, m_ExporterData );
 
             // If no PDF was produced, no index file is written.
             if ( File.Exists( tempFileName ) )
@@ -181,7 +181,7 @@ namespace AllaRa.CB_Exporter.Index.Text.TXT
 
                 // For any Express version except "3.1", an external helper extracts the text; for
                 // 3.1 the PDF is read in-process.
-                if (Utilities.ExpressVer() != "3.1")
+                if (GALRANIA.Common.Utilities.ExpressVer() != "3.1")
                 {
                     Process process = new Process();
                     process.StartInfo.FileName = Path.Combine( Application.StartupPath, "AllaRa_Ext.exe" );

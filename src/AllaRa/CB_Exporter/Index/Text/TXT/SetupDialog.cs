@@ -1,7 +1,8 @@
 using System;
 using System.Windows.Forms;
 
-using GALRANIA.Common.TxtDoc;
+using GALRANIA.Common;
+using static GALRANIA.Common.TxtDoc;
 
 namespace AllaRa.CB_Exporter.Index.Text.TXT
 {

@@ -1,23 +1,31 @@
-// Stand-in for the capture host's exporters: the "PDF" and "PDF/A" document converters. They make
-// a searchable PDF of the page images by handing on to tesseract (Debian: tesseract-ocr and its
-// language data, e.g. tesseract-ocr-eng), and for a PDF/A compliance on to Ghostscript (Debian:
-// ghostscript, with its sRGB profile as output intent).
+// Stand-in for the capture host's exporters: the "PDF" and "PDF/A" document converters. They write
+// a searchable PDF 1.4 of the page images themselves, in the layout the connector's PDF reader
+// (GALRANIA.Common.PdfLib.Pdf) reads, and hand only the OCR on to tesseract (Debian: tesseract-ocr
+// and its language data, e.g. tesseract-ocr-eng), one `tesseract IMAGE BASE -l LANGS tsv` a page.
+// Each page: the image as an XObject (colour and grey JPEG, black and white 1 bit Flate) at its
+// resolution, and over it each OCR line as invisible text (3 Tr) in its own BT..ET, each word placed
+// by Tm on the line's baseline and stretched by Tz to its box, in Helvetica (/F1, WinAnsiEncoding,
+// with a ToUnicode map); contents Flate-compressed; a classic cross-reference table and trailer.
 //
 // Settings are UTF-8 XML (no byte order mark) in the form the connector writes (ExpressPdf.Serialize):
 //   <PDFExportSettings> ... <SelectedLanguages><LanguageSettings><InternalName>English</InternalName>
 //   <DisplayName>English</DisplayName></LanguageSettings></SelectedLanguages> ...
 //   <PDFACompliance>PCM_Pdfa_1b</PDFACompliance> ... </PDFExportSettings>
-// Used here: the languages (English language names, or tesseract codes, for `tesseract -l`) and
-// PDFACompliance (PCM_None, or PCM_Pdfa_<part><level> for `gs -dPDFA=<part>`, which writes level B).
-// Other elements are kept as they are. An empty settings stream gives the defaults.
+// Used here: the languages (English language names, or tesseract codes, for `tesseract -l`).
+// PDFACompliance (PCM_None, or PCM_Pdfa_<part><level>) is kept and offered in Setup, but both
+// converters write the same PDF. Other elements are kept as they are. An empty settings stream gives
+// the defaults.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Text;
-using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml;
@@ -116,24 +124,34 @@ namespace HostExporters
 
         public void Convert(IDocument document, string outputFile)
         {
-            string list = Path.GetTempFileName(), pdf = list + ".pdf";
+            string[] codes = Languages.Select(TesseractLanguage).ToArray();
             try
             {
-                // tesseract reads a text file of image names as a list of pages and writes <base>.pdf.
-                File.WriteAllLines(list, Enumerable.Range(1, document.PageCount).Select(n => document.GetPage(n).OutputFileName));
-                string[] codes = Languages.Select(TesseractLanguage).ToArray();
-                Run("tesseract", null, Quote(list) + " " + Quote(list) + (0 < codes.Length ? " -l " + string.Join("+", codes) : "") + " pdf");
-                File.Delete(outputFile);
-                Match part = Regex.Match(Compliance, "^PCM_Pdfa_([1-3])");
-                if (!part.Success) File.Move(pdf, outputFile);
-                // Run in Ghostscript's profile folder: its PDFA_def.ps reads srgb.icc from there.
-                else Run("gs", "/usr/share/color/icc/ghostscript", "-dPDFA=" + part.Groups[1].Value + " -dBATCH -dNOPAUSE -dQUIET -sDEVICE=pdfwrite" +
-                    " -dPDFACompatibilityPolicy=1 -sColorConversionStrategy=RGB --permit-file-read=srgb.icc -sOutputFile=" + Quote(Path.GetFullPath(outputFile)) + " PDFA_def.ps " + Quote(pdf));
+                using (FileStream output = new FileStream(outputFile, FileMode.Create))
+                {
+                    SearchablePdf pdf = new SearchablePdf(output, document.PageCount);
+                    for (int n = 1; n <= document.PageCount; n++)
+                    {
+                        string image = document.GetPage(n).OutputFileName, tsv = Path.GetTempFileName();
+                        try
+                        {
+                            // tesseract writes <base>.tsv: each word with its box and its block, paragraph and line numbers.
+                            Run("tesseract", Quote(image) + " " + Quote(tsv) + (0 < codes.Length ? " -l " + string.Join("+", codes) : "") + " tsv");
+                            pdf.AddPage(new PageImage(image), File.ReadAllLines(tsv + ".tsv"));
+                        }
+                        finally
+                        {
+                            File.Delete(tsv);
+                            File.Delete(tsv + ".tsv");
+                        }
+                    }
+                    pdf.Finish();
+                }
             }
-            finally
+            catch
             {
-                File.Delete(list);
-                File.Delete(pdf);
+                File.Delete(outputFile);
+                throw;
             }
         }
 
@@ -146,10 +164,9 @@ namespace HostExporters
 
         private static string Quote(string path) { return "\"" + path + "\""; }
 
-        private static void Run(string program, string folder, string arguments)
+        private static void Run(string program, string arguments)
         {
             ProcessStartInfo info = new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-            if (folder != null) info.WorkingDirectory = folder;
             using (Process process = Process.Start(info))
             {
                 Task<string> output = process.StandardOutput.ReadToEndAsync();
@@ -166,5 +183,165 @@ namespace HostExporters
         public override string Name { get { return "PDF/A"; } }
         public override string Description { get { return "Searchable PDF/A: the page images with their OCR text."; } }
         protected override string[] Compliances { get { return new[] { "PCM_Pdfa_1b", "PCM_Pdfa_1a", "PCM_Pdfa_2b" }; } }
+    }
+
+    /// <summary>
+    /// Writes a searchable PDF 1.4, objects in number order: 1 catalog, 2 pages, 3 info, 4 font /F1,
+    /// 5 its ToUnicode map, then four a page (page, resources, image, contents).
+    /// </summary>
+    internal sealed class SearchablePdf
+    {
+        /// <summary>Helvetica's widths of the codes 32 to 126 in WinAnsiEncoding, per 1000 of the font size.</summary>
+        private static readonly int[] Widths = {
+            278, 278, 355, 556, 556, 889, 667, 191, 333, 333, 389, 584, 278, 333, 278, 278, 556, 556, 556, 556, 556, 556, 556, 556,
+            556, 556, 278, 278, 584, 584, 584, 556, 1015, 667, 667, 722, 722, 667, 611, 778, 722, 278, 500, 667, 556, 833, 722, 778,
+            667, 778, 722, 667, 611, 722, 667, 944, 667, 667, 611, 278, 278, 278, 469, 556, 333, 556, 556, 500, 556, 556, 278, 556,
+            556, 222, 222, 500, 222, 833, 556, 556, 556, 556, 333, 500, 278, 556, 500, 722, 500, 500, 500, 334, 260, 334, 584 };
+        private static readonly Encoding WinAnsi = Encoding.GetEncoding(1252);
+        private readonly Stream m_Output;
+        private readonly List<long> m_Offsets = new List<long>();
+
+        internal SearchablePdf(Stream output, int pageCount)
+        {
+            m_Output = output;
+            // A comment of four bytes over 127 on the second line marks the file as binary.
+            Write("%PDF-1.4\n%\u00e2\u00e3\u00cf\u00d3\n");
+            Object("/Type /Catalog /Pages 2 0 R");
+            Object("/Type /Pages /Kids [" + string.Join(" ", Enumerable.Range(0, pageCount).Select(p => (6 + 4 * p) + " 0 R")) + "] /Count " + pageCount);
+            Object("/Producer (HostExporters) /CreationDate (D:" + DateTime.UtcNow.ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture) + "Z)");
+            Object("/Type /Font /Subtype /Type1 /BaseFont /Helvetica /Encoding /WinAnsiEncoding /ToUnicode 5 0 R");
+            // The codes 128 to 159 differ from Latin-1: map them for readers that take the codes as characters.
+            string[] codes = Enumerable.Range(128, 32).Where(c => WinAnsi.GetString(new[] { (byte)c }) != "?")
+                .Select(c => string.Format("<{0:X2}> <{1:X4}>", c, (int)WinAnsi.GetString(new[] { (byte)c })[0])).ToArray();
+            Object("/Filter /FlateDecode", Deflate(Latin1("/CIDInit /ProcSet findresource begin\n12 dict begin\nbegincmap\n" +
+                "/CIDSystemInfo << /Registry (Adobe) /Ordering (UCS) /Supplement 0 >> def\n/CMapName /Adobe-Identity-UCS def\n/CMapType 2 def\n" +
+                "1 begincodespacerange\n<00> <FF>\nendcodespacerange\n2 beginbfrange\n<20> <7E> <0020>\n<A0> <FF> <00A0>\nendbfrange\n" +
+                codes.Length + " beginbfchar\n" + string.Join("\n", codes) + "\nendbfchar\n" +
+                "endcmap\nCMapName currentdict /CMap defineresource pop\nend\nend\n")));
+        }
+
+        /// <summary>One page: the image, and over it the words of tesseract's TSV output (a header line, then
+        /// level, page, block, paragraph, line, word, left, top, width, height, confidence, text; boxes in pixels).</summary>
+        internal void AddPage(PageImage image, IEnumerable<string> tsv)
+        {
+            int number = m_Offsets.Count + 1;
+            float width = image.Width * 72f / image.DpiX, height = image.Height * 72f / image.DpiY;
+            Object(string.Format("/Type /Page /Parent 2 0 R /MediaBox [0 0 {0} {1}] /Resources {2} 0 R /Contents {3} 0 R", Number(width), Number(height), number + 1, number + 3));
+            Object(string.Format("/ProcSet [/PDF /Text /ImageB /ImageC] /XObject << /Im1 {0} 0 R >> /Font << /F1 4 0 R >>", number + 2));
+            if (image.Color == ImageColor.Bitonal)
+            {
+                // 1 bit a pixel, 1 for white, each row filled up to a whole byte.
+                int stride = (image.Width + 7) / 8;
+                byte[] bits = new byte[stride * image.Height];
+                for (int y = 0; y < image.Height; y++)
+                    for (int x = 0; x < image.Width; x++)
+                        if (128 <= PageImage.Red(image.Pixels[y * image.Width + x])) bits[y * stride + (x >> 3)] |= (byte)(0x80 >> (x & 7));
+                Object(string.Format("/Type /XObject /Subtype /Image /Width {0} /Height {1} /ColorSpace /DeviceGray /BitsPerComponent 1 /Filter /FlateDecode", image.Width, image.Height), Deflate(bits));
+            }
+            else Object(string.Format("/Type /XObject /Subtype /Image /Width {0} /Height {1} /ColorSpace /DeviceRGB /BitsPerComponent 8 /Filter /DCTDecode", image.Width, image.Height), Jpeg(image));
+
+            // The image fills the page; each OCR line is one text object, its words on one baseline (the
+            // bottom of the line's box), so that a reader that starts a line at each new Y keeps them together.
+            StringBuilder contents = new StringBuilder(string.Format("q\n{0} 0 0 {1} 0 0 cm\n/Im1 Do\nQ\n", Number(width), Number(height)));
+            float size = 0, baseline = 0;
+            bool open = false;
+            foreach (string[] row in tsv.Skip(1).Select(line => line.Split('\t')).Where(row => 12 == row.Length))
+            {
+                int[] box = row.Take(10).Select(v => int.Parse(v, CultureInfo.InvariantCulture)).ToArray();
+                if (4 == box[0])
+                {
+                    if (open) contents.Append("ET\n");
+                    open = false;
+                    size = box[9] * 72f / image.DpiY;
+                    baseline = height - (box[7] + box[9]) * 72f / image.DpiY;
+                }
+                else if (5 == box[0] && 0 < row[11].Trim().Length)
+                {
+                    if (!open) contents.AppendFormat("BT\n3 Tr\n/F1 {0} Tf\n", Number(size));
+                    open = true;
+                    byte[] word = WinAnsi.GetBytes(row[11].Trim());
+                    float natural = word.Sum(c => 32 <= c && c <= 126 ? Widths[c - 32] : 556) * size / 1000;
+                    // The word and a space, stretched so that the word fills its box.
+                    contents.AppendFormat("1 0 0 1 {0} {1} Tm\n{2} Tz\n({3} ) Tj\n", Number(box[6] * 72f / image.DpiX), Number(baseline),
+                        Number(100 * box[8] * 72f / image.DpiX / natural), new string(word.Select(c => (char)c).ToArray()).Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)"));
+                }
+            }
+            if (open) contents.Append("ET\n");
+            Object("/Filter /FlateDecode", Deflate(Latin1(contents.ToString())));
+        }
+
+        /// <summary>The cross-reference table and the trailer.</summary>
+        internal void Finish()
+        {
+            long xref = m_Output.Position;
+            Write("xref\n0 " + (m_Offsets.Count + 1) + "\n0000000000 65535 f \n" + string.Concat(m_Offsets.Select(o => o.ToString("D10") + " 00000 n \n")) +
+                "trailer\n<< /Size " + (m_Offsets.Count + 1) + " /Root 1 0 R /Info 3 0 R >>\nstartxref\n" + xref + "\n%%EOF\n");
+        }
+
+        /// <summary>The next object: a dictionary of the entries given, with its stream when there is one.</summary>
+        private void Object(string entries, byte[] stream = null)
+        {
+            m_Offsets.Add(m_Output.Position);
+            Write(m_Offsets.Count + " 0 obj\n<< " + entries + (stream == null ? "" : " /Length " + stream.Length) + " >>\n");
+            if (stream != null)
+            {
+                Write("stream\n");
+                m_Output.Write(stream, 0, stream.Length);
+                Write("\nendstream\n");
+            }
+            Write("endobj\n");
+        }
+
+        private void Write(string text) { byte[] bytes = Latin1(text); m_Output.Write(bytes, 0, bytes.Length); }
+
+        private static byte[] Latin1(string text) { return text.Select(c => (byte)c).ToArray(); }
+
+        /// <summary>A number as PDF writes it: no exponent, at most two decimals, a digit before the point.</summary>
+        private static string Number(float value) { return value.ToString("0.##", CultureInfo.InvariantCulture); }
+
+        /// <summary>zlib format (RFC 1950), as /FlateDecode wants: a header, the deflated data, its Adler-32.</summary>
+        private static byte[] Deflate(byte[] data)
+        {
+            MemoryStream output = new MemoryStream();
+            output.WriteByte(0x78);
+            output.WriteByte(0x9C);
+            using (DeflateStream deflate = new DeflateStream(output, CompressionMode.Compress, true))
+                deflate.Write(data, 0, data.Length);
+            uint a = 1, b = 0;
+            foreach (byte d in data)
+            {
+                a = (a + d) % 65521;
+                b = (b + a) % 65521;
+            }
+            output.Write(new[] { (byte)(b >> 8), (byte)b, (byte)(a >> 8), (byte)a }, 0, 4);
+            return output.ToArray();
+        }
+
+        /// <summary>The page as a baseline JPEG (quality 75) of its RGB pixels.</summary>
+        private static byte[] Jpeg(PageImage image)
+        {
+            using (Bitmap bitmap = new Bitmap(image.Width, image.Height, PixelFormat.Format24bppRgb))
+            using (MemoryStream jpeg = new MemoryStream())
+            {
+                BitmapData data = bitmap.LockBits(new Rectangle(0, 0, image.Width, image.Height), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+                byte[] row = new byte[image.Width * 3];
+                for (int y = 0; y < image.Height; y++)
+                {
+                    for (int x = 0; x < image.Width; x++)
+                    {
+                        int argb = image.Pixels[y * image.Width + x];
+                        row[3 * x] = (byte)PageImage.Blue(argb);
+                        row[3 * x + 1] = (byte)PageImage.Green(argb);
+                        row[3 * x + 2] = (byte)PageImage.Red(argb);
+                    }
+                    Marshal.Copy(row, 0, data.Scan0 + y * data.Stride, row.Length);
+                }
+                bitmap.UnlockBits(data);
+                EncoderParameters parameters = new EncoderParameters(1);
+                parameters.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 75L);
+                bitmap.Save(jpeg, ImageCodecInfo.GetImageEncoders().First(c => c.FormatID == ImageFormat.Jpeg.Guid), parameters);
+                return jpeg.ToArray();
+            }
+        }
     }
 }

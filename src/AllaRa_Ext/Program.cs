@@ -13,13 +13,15 @@ namespace AllaRa_Ext
   {
     private static int Main(string[] args)
     {
+      // The full-text exporter passes the file name unquoted: where it holds spaces, it is all the arguments.
+      string fileName = string.Join(" ", args);
       try
       {
-        using (Pdf pdfFile = new Pdf(args[0]))
+        using (Pdf pdfFile = new Pdf(fileName))
         {
           for (int p = 0; p < pdfFile.PageCount; p++)
           {
-            using (StreamWriter sw = new StreamWriter(Path.ChangeExtension(args[0], string.Format("_{0:D4}.TXT", p))))
+            using (StreamWriter sw = new StreamWriter(Path.ChangeExtension(fileName, string.Format("_{0:D4}.TXT", p))))
             {
               foreach (Paragraph paragraph in pdfFile.ReadPageText(p, true))
               {

@@ -1,0 +1,65 @@
+using System.IO;
+using System.Linq;
+using System.Text;
+using AllaRa.CB_Exporter.Index.Text.TXT;
+using DevExpress.XtraEditors;
+using Xunit;
+
+namespace AllaRa.Tests
+{
+    /// <summary>Job 9: the full text TXT per document and per page, read from the page images.</summary>
+    public class FullTextTests
+    {
+        /// <summary>Settings with full text only, its page header and encoding set in its dialog.</summary>
+        private static FolderSettings WithFullText(string folder, FolderSettings.FullTextLevel level, string fileName, int encoding)
+        {
+            var settings = Settings.For(Destination.Protocol.Ftp, folder);
+            settings.ImageFileCreate = false;
+            settings.FullTextCreate = true;
+            settings.FullTextFileLevel = level;
+            settings.FullTextFileName = fileName;
+            IndexTestSupport.Setup<SetupDialog>(settings, new ExporterTextTxt(), dialog =>
+            {
+                Dialogs.Find<TextEdit>(dialog, "txtPageHeader").Text = "--- page";
+                Dialogs.Find<RadioGroup>(dialog, "radEncoding").SelectedIndex = encoding;
+                Dialogs.Find<SimpleButton>(dialog, "btnOK").PerformClick();
+            });
+            return settings;
+        }
+
+        /// <summary>The non-empty lines of a text file.</summary>
+        private static string[] Lines(string file, Encoding encoding)
+        {
+            return File.ReadAllLines(file, encoding).Select(line => line.Trim()).Where(line => line.Length > 0).ToArray();
+        }
+
+        [Fact]
+        public void FullTextPerDocumentHasTheTextOfEachPageAfterThePageHeader()
+        {
+            string folder = Servers.NewFolder();
+            var settings = WithFullText(folder, FolderSettings.FullTextLevel.Document, @"<BatchName>""\""<DocNumberWithZero[8]><FileTypeExtension>", 1);
+
+            IndexTestSupport.ReleaseAsProcess(Settings.Save(settings), Batches.Create("B1", 1, 2));
+
+            string file = Path.Combine(folder, "B1", "00000001.TXT");
+            Assert.Equal(new byte[] { 0xEF, 0xBB, 0xBF }, File.ReadAllBytes(file).Take(3));
+            Assert.Equal(new[] { "--- page", "Page 1-1", "--- page", "Page 1-2" }, Lines(file, Encoding.UTF8));
+        }
+
+        [Fact]
+        public void FullTextPerPageHasTheTextOfThePageInItsOwnFile()
+        {
+            string folder = Servers.NewFolder();
+            var settings = WithFullText(folder, FolderSettings.FullTextLevel.Page, @"<BatchName>""\""<DocNumberWithZero[8]>""_""<DocImageNumberWithZero[1]><FileTypeExtension>", 2);
+
+            IndexTestSupport.ReleaseAsProcess(Settings.Save(settings), Batches.Create("B1", 1, 2));
+
+            for (int p = 1; p <= 2; p++)
+            {
+                string file = Path.Combine(folder, "B1", "00000001_" + p + ".TXT");
+                Assert.Equal(new byte[] { 0xFF, 0xFE }, File.ReadAllBytes(file).Take(2));
+                Assert.Equal(new[] { "--- page", "Page 1-" + p }, Lines(file, Encoding.Unicode));
+            }
+        }
+    }
+}

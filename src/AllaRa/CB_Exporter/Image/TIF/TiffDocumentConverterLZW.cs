@@ -52,34 +52,19 @@ namespace AllaRa.CB_Exporter.Image.TIF
 
 				// Every page is scaled before encoding, including the first.
 				firstImg.Bitmap = firstImg.Bitmap.Resize( scale );
-				ImageCodecInfo codecInfo = GALRANIA.Common.Utilities.GetImageCodecInfo("image/tiff");
-				EncoderParameters encoderParams = new EncoderParameters( 2 );
 
-				// Encoder.Compression: Specifies the scheme to use when compressing an image.
-				encoderParams.Param[ 0 ] = new EncoderParameter( System.Drawing.Imaging.Encoder.Compression, (int) EncoderValue.CompressionLZW ); // 2
-      
-				// Encoder.SaveFlag: Specifies how to save an image within a TIFF file.
-				encoderParams.Param[ 1 ] = new EncoderParameter( System.Drawing.Imaging.Encoder.SaveFlag, (int) EncoderValue.MultiFrame ); // 18
-
-				// Saving with MultiFrame starts the multipage file. Later pages are appended to
-				// this same bitmap, so it must stay alive until all pages are added.
-				firstImg.Bitmap.Save( outputFileName, codecInfo, encoderParams );
+				// The first page starts the multipage file; later pages are added to it.
+				firstImg.Bitmap.SaveTiff( outputFileName, false, EncoderValue.CompressionLZW );
 
 				for ( int i = 2; i <= doc.PageCount; i++ )
 				{	
 					Tiff img = new Tiff( doc.GetPage( i ).OutputFileName );
 
 					img.Bitmap = img.Bitmap.Resize( scale );
-					// Only the save flag changes for added pages. The LZW compression parameter is
-					// kept for every frame.
-					encoderParams.Param[ 1 ] = new EncoderParameter( System.Drawing.Imaging.Encoder.SaveFlag, (int) EncoderValue.FrameDimensionPage ); // 23
-
-					firstImg.Bitmap.SaveAdd( img.Bitmap, encoderParams );
+					img.Bitmap.SaveTiff( outputFileName, true, EncoderValue.CompressionLZW );
 					img.DisposeBitmap();
 				}
 
-				// Released only after the last SaveAdd, because this bitmap carries the multipage
-				// file.
 				firstImg.DisposeBitmap();
 			}
 		}//Convert

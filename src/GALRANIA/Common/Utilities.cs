@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -304,18 +303,6 @@ namespace GALRANIA.Common
       }
       catch (Exception)
       {
-      }
-      return null;
-    }
-
-    internal static ImageCodecInfo GetImageCodecInfo(string mimeType)
-    {
-      foreach (ImageCodecInfo codec in ImageCodecInfo.GetImageEncoders())
-      {
-        if (codec.MimeType == mimeType)
-        {
-          return codec;
-        }
       }
       return null;
     }

@@ -1,0 +1,226 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using HostExporters;
+using Kofax.Eclipse.Base;
+using Kofax.Eclipse.JobsManagement;
+using Xunit;
+
+namespace AllaRa.Tests
+{
+    /// <summary>Job 2: a batch over each kind of connection, through a SOCKS5 proxy, and the reconnect after a lost connection.</summary>
+    public class TransferTests
+    {
+        [Theory]
+        [InlineData("Ftp", true)]
+        [InlineData("FtpSE", true)]
+        [InlineData("FtpSI", true)]
+        [InlineData("SFtp", true)]
+        [InlineData("SFtp", false)]
+        public void BatchArrivesOverEachKindOfConnection(string protocol, bool usePassword)
+        {
+            string folder = Servers.NewFolder();
+            var settings = Settings.For((Destination.Protocol)Enum.Parse(typeof(Destination.Protocol), protocol), folder);
+            if (!usePassword)
+            {
+                settings.UsePassword = false;
+                settings.KeyFileName = Servers.Get("KEY_FILE");
+                settings.Password = string.Empty;
+            }
+            Host.Release(Settings.Save(settings), Batches.Create("T1", 2, 2));
+            AssertPdfs(folder, "T1/00000001.PDF", "T1/00000002.PDF");
+        }
+
+        [Theory]
+        [InlineData("Ftp", (int)Rebex.Net.FtpProxyType.Socks5)]
+        [InlineData("SFtp", (int)Rebex.Net.ProxyType.Socks5)]
+        public void BatchGoesThroughTheSocks5Proxy(string protocol, int proxyType)
+        {
+            string folder = Servers.NewFolder();
+            var settings = Settings.For((Destination.Protocol)Enum.Parse(typeof(Destination.Protocol), protocol), folder);
+            settings.ProxyType = proxyType;
+            settings.ProxyHost = Servers.Get("SOCKS5_HOST");
+            settings.ProxyPort = Servers.Port("SOCKS5");
+            settings.ProxyUserName = Servers.Get("SOCKS5_USER");
+            string batch = Batches.Create("P1", 1, 1);
+
+            // The proxy asks for its user's password: a wrong one stops the release, so the connection goes through it.
+            settings.ProxyPassword = "wrong";
+            string errors;
+            Assert.Equal(1, Host.Run(out errors, "release", Settings.Save(settings), batch));
+            Assert.False(Directory.Exists(folder));
+
+            settings.ProxyPassword = Servers.Get("SOCKS5_PASSWORD");
+            Host.Release(Settings.Save(settings), batch);
+            AssertPdfs(folder, "P1/00000001.PDF");
+        }
+
+        [Fact]
+        public void LostConnectionIsReconnectedOnceAndOtherErrorsAreNot()
+        {
+            string folder = Servers.NewFolder();
+            var settings = Settings.For(Destination.Protocol.SFtp, folder);
+            using (var relay = new Relay(settings.Port))
+            {
+                settings.Port = relay.Port;
+                // The server drops the session after the batch has started: the first upload reconnects.
+                Releases.Run(settings, Batches.Create("R1", 2, 1), ReleaseResult.Success, relay.Drop);
+                Assert.Equal(2, relay.Connections);
+                AssertPdfs(folder, "R1/00000001.PDF", "R1/00000002.PDF");
+
+                // A refused folder is no lost connection: the error reaches the host, without a new session.
+                settings.ExportFolder = "/" + Path.GetFileName(folder);
+                Exception error = Record.Exception(() => Releases.Run(settings, Batches.Create("R2", 1, 1), ReleaseResult.Success, null));
+                Assert.NotNull(error);
+                Assert.Equal(3, relay.Connections);
+            }
+        }
+
+        /// <summary>The files, and only these, arrived under the folder, each a whole PDF.</summary>
+        internal static void AssertPdfs(string folder, params string[] names)
+        {
+            Assert.Equal(names, Arrived(folder));
+            foreach (string name in names)
+            {
+                string text = Encoding.ASCII.GetString(File.ReadAllBytes(Path.Combine(folder, name)));
+                Assert.StartsWith("%PDF-", text);
+                Assert.EndsWith("%%EOF", text.TrimEnd());
+            }
+        }
+
+        /// <summary>The files under the export folder, as paths relative to it with '/', in order.</summary>
+        internal static string[] Arrived(string folder)
+        {
+            return Directory.GetFiles(folder, "*", SearchOption.AllDirectories)
+                .Select(f => f.Substring(folder.Length + 1).Replace('\\', '/')).OrderBy(f => f, StringComparer.Ordinal).ToArray();
+        }
+    }
+
+    /// <summary>The example host's calls for one release (examples/Host), made here so that a test can act between them.</summary>
+    internal static class Releases
+    {
+        internal static void Run(FolderSettings settings, string batchFolder, ReleaseResult batchResult, Action afterStartBatch)
+        {
+            var connector = new ExportConnector();
+            using (Stream stream = File.OpenRead(Settings.Save(settings))) connector.DeserializeSettings(stream);
+            var batch = new DiskBatch(batchFolder);
+            var exporters = new List<IExporter> { new TiffTechNote2Converter(), new TiffKofaxConverter(), new PdfConverter(), new PdfAConverter() };
+            var releaseData = new Dictionary<string, string> { { "CurrentBatchName", batch.Name } };
+            ReleaseResult result = ReleaseResult.Failed;
+            object release = connector.StartRelease(exporters, new DiskJob(batch).IndexFields, releaseData, new HostApplication("EXP-32-0001", 1));
+            try
+            {
+                object handle = connector.StartBatch(batch);
+                afterStartBatch?.Invoke();
+                for (int n = batch.FirstDocumentNumber; n <= batch.LastDocumentNumber; n++) connector.Release(batch.GetDocument(n));
+                connector.EndBatch(batch, handle, batchResult);
+                result = batchResult;
+            }
+            finally { connector.EndRelease(release, result); }
+        }
+    }
+
+    /// <summary>
+    /// The example host in a process of its own (under Mono), for the full-text exporter, which starts
+    /// its helper from the program's folder: inside the test process that is the test host's folder.
+    /// </summary>
+    internal static class HostProcess
+    {
+        internal static void Release(string settingsFile, string batchFolder)
+        {
+            string host = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Host.exe");
+            var start = new ProcessStartInfo("mono", string.Format("\"{0}\" release \"{1}\" \"{2}\"", host, settingsFile, batchFolder))
+            {
+                UseShellExecute = false,
+                RedirectStandardError = true,
+                RedirectStandardOutput = true,
+            };
+            using (Process process = Process.Start(start))
+            {
+                process.StandardOutput.ReadToEndAsync();
+                string errors = process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                Assert.True(0 == process.ExitCode, errors);
+            }
+        }
+    }
+
+    /// <summary>A relay on loopback in front of a server port: counts the sessions and what the server sends, and drops the sessions as a network does.</summary>
+    internal sealed class Relay : IDisposable
+    {
+        private readonly TcpListener m_Listener = new TcpListener(IPAddress.Loopback, 0);
+        private readonly List<TcpClient> m_Open = new List<TcpClient>();
+        private readonly int m_Target;
+        internal int Connections;
+        internal long ServerBytes;
+
+        internal Relay(int target)
+        {
+            m_Target = target;
+            m_Listener.Start();
+            Accept();
+        }
+
+        internal int Port { get { return ((IPEndPoint)m_Listener.LocalEndpoint).Port; } }
+
+        private void Accept()
+        {
+            m_Listener.BeginAcceptTcpClient(ar =>
+            {
+                TcpClient client;
+                try { client = m_Listener.EndAcceptTcpClient(ar); } catch (ObjectDisposedException) { return; }
+                var server = new TcpClient("127.0.0.1", m_Target);
+                lock (m_Open) { m_Open.Add(client); m_Open.Add(server); Connections++; }
+                Pump(client, server, false);
+                Pump(server, client, true);
+                Accept();
+            }, null);
+        }
+
+        private void Pump(TcpClient from, TcpClient to, bool fromServer)
+        {
+            new Thread(() =>
+            {
+                var buffer = new byte[16384];
+                try
+                {
+                    int read;
+                    while ((read = from.GetStream().Read(buffer, 0, buffer.Length)) > 0)
+                    {
+                        to.GetStream().Write(buffer, 0, read);
+                        if (fromServer) Interlocked.Add(ref ServerBytes, read);
+                    }
+                }
+                catch (Exception) { }
+                from.Close();
+                to.Close();
+            }) { IsBackground = true }.Start();
+        }
+
+        /// <summary>Ends every open session at once.</summary>
+        internal void Drop()
+        {
+            lock (m_Open)
+            {
+                foreach (TcpClient c in m_Open)
+                {
+                    try { c.Client.Shutdown(SocketShutdown.Both); } catch (Exception) { }
+                    c.Close();
+                }
+                m_Open.Clear();
+            }
+        }
+
+        public void Dispose()
+        {
+            m_Listener.Stop();
+            Drop();
+        }
+    }
+}

@@ -17,7 +17,7 @@ namespace AllaRa.Tests
             var settings = Settings.For(Destination.Protocol.Ftp, folder);
             settings.ImageFileCreate = false;
             settings.BatchHeaderCreate = true;
-            IndexTestSupport.Setup<SetupDialog>(settings, new ExporterIndexBatchHeaderXml(), dialog =>
+            Exporters.Setup<SetupDialog>(settings, new ExporterIndexBatchHeaderXml(), dialog =>
             {
                 Dialogs.Find<ComboBoxEdit>(dialog, "lstExtension").Text = "DAT";
                 Dialogs.Find<RadioGroup>(dialog, "radEncoding").SelectedIndex = 1;

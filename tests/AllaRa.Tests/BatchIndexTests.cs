@@ -35,7 +35,7 @@ namespace AllaRa.Tests
             var settings = WithBatchIndex(folder, exporter.Id);
             bool mappingEnabled = false;
             // The job has a field (Note) that the batch lacks: its column is left out.
-            IndexTestSupport.Setup<CB_Exporter.Index.Batch.TXT.SetupDialog>(settings, exporter, dialog =>
+            Exporters.Setup<CB_Exporter.Index.Batch.TXT.SetupDialog>(settings, exporter, dialog =>
             {
                 Dialogs.Find<RadioGroup>(dialog, "radEncoding").SelectedIndex = 2;
                 Dialogs.Find<ComboBoxEdit>(dialog, "lstDelimiter").Text = "{Tab}";
@@ -48,7 +48,7 @@ namespace AllaRa.Tests
                 mapping.Nodes[3].SetValue(mapping.Columns[1], "Document image file name");
                 mapping.Nodes[4].SetValue(mapping.Columns[1], "Document page count");
                 Dialogs.Find<SimpleButton>(dialog, "btnOK").PerformClick();
-            }, new List<string> { "Invoice", "Customer", "Note" });
+            }, fields: new List<string> { "Invoice", "Customer", "Note" });
 
             Assert.True(mappingEnabled);
             Host.Release(Settings.Save(settings), Batches.Create("B1", 2, 2));
@@ -66,7 +66,7 @@ namespace AllaRa.Tests
             string folder = Servers.NewFolder();
             var exporter = new ExporterIndexBatchXml();
             var settings = WithBatchIndex(folder, exporter.Id);
-            IndexTestSupport.Setup<CB_Exporter.Index.Batch.XML.SetupDialog>(settings, exporter, dialog => Dialogs.Find<SimpleButton>(dialog, "btnOK").PerformClick());
+            Exporters.Setup<CB_Exporter.Index.Batch.XML.SetupDialog>(settings, exporter, dialog => Dialogs.Find<SimpleButton>(dialog, "btnOK").PerformClick());
 
             Host.Release(Settings.Save(settings), Batches.Create("B1", 2, 2));
 
@@ -89,7 +89,7 @@ namespace AllaRa.Tests
             var exporter = new ExporterIndexBatchCustom();
             var settings = WithBatchIndex(folder, exporter.Id);
             // The templates as typed in the dialog, with the placeholders its menus insert.
-            IndexTestSupport.Setup<CB_Exporter.Index.Batch.Custom.SetupDialog>(settings, exporter, dialog =>
+            Exporters.Setup<CB_Exporter.Index.Batch.Custom.SetupDialog>(settings, exporter, dialog =>
             {
                 Dialogs.Find<ComboBoxEdit>(dialog, "lstExtension").Text = "DAT";
                 Dialogs.Find<RadioGroup>(dialog, "radEncoding").SelectedIndex = 2;
@@ -115,11 +115,11 @@ namespace AllaRa.Tests
             var stayedOpen = new List<bool>();
             // The TXT index: a double quote as the delimiter.
             var txt = new ExporterIndexBatchTxt();
-            IndexTestSupport.Setup<CB_Exporter.Index.Batch.TXT.SetupDialog>(settings, txt, dialog =>
+            Exporters.Setup<CB_Exporter.Index.Batch.TXT.SetupDialog>(settings, txt, dialog =>
             {
                 var delimiter = Dialogs.Find<ComboBoxEdit>(dialog, "lstDelimiter");
                 delimiter.Text = "\";";
-                IndexTestSupport.OnNextMessage(messages.Add);
+                Dialogs.OnNextMessage(messages.Add);
                 Dialogs.Find<SimpleButton>(dialog, "btnOK").PerformClick();
                 stayedOpen.Add(dialog.Visible);
                 delimiter.Text = "|";
@@ -127,11 +127,11 @@ namespace AllaRa.Tests
             });
             // The Custom index: a placeholder it does not know.
             var custom = new ExporterIndexBatchCustom();
-            IndexTestSupport.Setup<CB_Exporter.Index.Batch.Custom.SetupDialog>(settings, custom, dialog =>
+            Exporters.Setup<CB_Exporter.Index.Batch.Custom.SetupDialog>(settings, custom, dialog =>
             {
                 var footer = Dialogs.Find<MemoEdit>(dialog, "txtFooter");
                 footer.Text = "{Batch Nome}";
-                IndexTestSupport.OnNextMessage(messages.Add);
+                Dialogs.OnNextMessage(messages.Add);
                 Dialogs.Find<SimpleButton>(dialog, "btnOK").PerformClick();
                 stayedOpen.Add(dialog.Visible);
                 footer.Text = "{Batch Name}";

@@ -32,7 +32,7 @@ namespace AllaRa.Tests
             var exporter = new ExporterIndexDocumentTxt();
             var settings = WithDocumentIndex(folder, exporter.Id);
             settings.ImageFileCreate = false;
-            IndexTestSupport.Setup<CB_Exporter.Index.Document.TXT.SetupDialog>(settings, exporter, dialog =>
+            Exporters.Setup<CB_Exporter.Index.Document.TXT.SetupDialog>(settings, exporter, dialog =>
             {
                 Dialogs.Find<ComboBoxEdit>(dialog, "lstExtension").Text = "TXT";
                 Dialogs.Find<RadioGroup>(dialog, "radEncoding").SelectedIndex = 0;
@@ -55,7 +55,7 @@ namespace AllaRa.Tests
             string folder = Servers.NewFolder();
             var exporter = new ExporterIndexDocumentXml();
             var settings = WithDocumentIndex(folder, exporter.Id);
-            IndexTestSupport.Setup<CB_Exporter.Index.Document.XML.SetupDialog>(settings, exporter, dialog =>
+            Exporters.Setup<CB_Exporter.Index.Document.XML.SetupDialog>(settings, exporter, dialog =>
             {
                 Dialogs.Find<RadioGroup>(dialog, "radEncoding").SelectedIndex = 1;
                 Dialogs.Find<SimpleButton>(dialog, "btnOK").PerformClick();
@@ -82,7 +82,7 @@ namespace AllaRa.Tests
             string folder = Servers.NewFolder();
             var exporter = new ExporterIndexDocumentCustom();
             var settings = WithDocumentIndex(folder, exporter.Id);
-            IndexTestSupport.Setup<CB_Exporter.Index.Document.Custom.SetupDialog>(settings, exporter, dialog =>
+            Exporters.Setup<CB_Exporter.Index.Document.Custom.SetupDialog>(settings, exporter, dialog =>
             {
                 Dialogs.Find<MemoEdit>(dialog, "txtContent").Text = "{Batch Name} {Document Number}/{Document Page Count}: {@Invoice} {Document Image File Name} {Document Image File Size} bytes";
                 Dialogs.Find<SimpleButton>(dialog, "btnOK").PerformClick();

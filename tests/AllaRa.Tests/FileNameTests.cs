@@ -26,7 +26,7 @@ namespace AllaRa.Tests
             settings.FullTextFileLevel = FolderSettings.FullTextLevel.Page;
             settings.FullTextFileName = EvaluatePageFullTextName.Instance.Normalize("{Batch Name}/text/{Batch Page Number With Zeros[3]}_{Document Number}-{Page Number}{File Type Extension}");
             DateTime before = DateTime.Now;
-            HostProcess.Release(Settings.Save(settings), Batches.Create("N1", 2, 2));
+            Host.Release(Settings.Save(settings), Batches.Create("N1", 2, 2));
             DateTime after = DateTime.Now;
 
             Func<DateTime, string[]> expected = day => new[]
@@ -55,8 +55,8 @@ namespace AllaRa.Tests
             settings.FullTextFileLevel = FolderSettings.FullTextLevel.Document;
             settings.FullTextFileName = EvaluateDocumentFullTextName.Instance.Normalize("{Batch Name}/{Document Index Value[2]}{Sequence Number}{File Type Extension}");
             string settingsFile = Settings.Save(settings), batch = Batches.Create("V1", 2, 1);
-            HostProcess.Release(settingsFile, batch);
-            HostProcess.Release(settingsFile, batch);
+            Host.Release(settingsFile, batch);
+            Host.Release(settingsFile, batch);
             Assert.Equal(new[] { "V1/Customer 1 (2).TXT", "V1/Customer 1.TXT", "V1/Customer 2 (2).TXT", "V1/Customer 2.TXT", "V1/V1_01.PDF", "V1/V1_02.PDF" }, TransferTests.Arrived(folder));
         }
 

@@ -18,7 +18,7 @@ namespace AllaRa.Tests
             settings.FullTextCreate = true;
             settings.FullTextFileLevel = level;
             settings.FullTextFileName = fileName;
-            IndexTestSupport.Setup<SetupDialog>(settings, new ExporterTextTxt(), dialog =>
+            Exporters.Setup<SetupDialog>(settings, new ExporterTextTxt(), dialog =>
             {
                 Dialogs.Find<TextEdit>(dialog, "txtPageHeader").Text = "--- page";
                 Dialogs.Find<RadioGroup>(dialog, "radEncoding").SelectedIndex = encoding;
@@ -39,7 +39,7 @@ namespace AllaRa.Tests
             string folder = Servers.NewFolder();
             var settings = WithFullText(folder, FolderSettings.FullTextLevel.Document, @"<BatchName>""\""<DocNumberWithZero[8]><FileTypeExtension>", 1);
 
-            IndexTestSupport.ReleaseAsProcess(Settings.Save(settings), Batches.Create("B1", 1, 2));
+            Host.Release(Settings.Save(settings), Batches.Create("B1", 1, 2));
 
             string file = Path.Combine(folder, "B1", "00000001.TXT");
             Assert.Equal(new byte[] { 0xEF, 0xBB, 0xBF }, File.ReadAllBytes(file).Take(3));
@@ -52,7 +52,7 @@ namespace AllaRa.Tests
             string folder = Servers.NewFolder();
             var settings = WithFullText(folder, FolderSettings.FullTextLevel.Page, @"<BatchName>""\""<DocNumberWithZero[8]>""_""<DocImageNumberWithZero[1]><FileTypeExtension>", 2);
 
-            IndexTestSupport.ReleaseAsProcess(Settings.Save(settings), Batches.Create("B1", 1, 2));
+            Host.Release(Settings.Save(settings), Batches.Create("B1", 1, 2));
 
             for (int p = 1; p <= 2; p++)
             {

@@ -19,12 +19,6 @@ namespace AllaRa.Tests
     /// <summary>Image file exporters set up through their own dialogs, as the main dialog's Setup… does.</summary>
     internal static class ImageFiles
     {
-        /// <summary>The host's exporters, as the example host gives them.</summary>
-        internal static IList<IExporter> HostExporters()
-        {
-            return new List<IExporter> { new TiffTechNote2Converter(), new TiffKofaxConverter(), new PdfConverter(), new PdfAConverter() };
-        }
-
         /// <summary>
         /// A batch (Batches.Create) whose documents also have the index fields Topic ("Topic D") and
         /// Tags ("tags D"); the setup dialogs list the fields as "", Invoice, Customer, Topic, Tags.
@@ -39,19 +33,12 @@ namespace AllaRa.Tests
         }
 
         /// <summary>
-        /// Opens the exporter's setup for the batch's job at the settings' image level, drives its
-        /// dialog T with act (which ends with OK), stores the exporter's settings in the settings and
-        /// makes it their image file type.
+        /// Sets the exporter up for the batch's job (Exporters.Setup) and makes it the settings'
+        /// image file type.
         /// </summary>
         internal static void Setup<T>(ICBExporter exporter, FolderSettings settings, string batchFolder, Action<T> act) where T : Form
         {
-            var batch = new DiskBatch(batchFolder);
-            var job = new DiskJob(batch);
-            Dialogs.OnNext(act);
-            CB_Exporter.Utilities.Deserialize(exporter, settings.ExporterSettings);
-            exporter.Setup(HostExporters(), job, job.IndexFields.Select(f => f.Label).ToList(),
-                new Dictionary<string, string> { { "CurrentBatchName", batch.Name } }, new HostApplication("EXP-32-0001", 1), settings.ImageFileLevel);
-            CB_Exporter.Utilities.Serialize(exporter, ref settings.ExporterSettings);
+            Exporters.Setup(settings, exporter, act, batchFolder);
             settings.ImageFileType = exporter.Id;
         }
 
@@ -168,7 +155,7 @@ namespace AllaRa.Tests
                 // The "PDF" converter needs the PDF/A one beside it; "PDF/A" needs itself.
                 var exporters = new List<IExporter> { new PdfConverter() };
                 Exception e = Assert.ThrowsAny<Exception>(() => exporter.StartBatch(new DiskBatch(batch), exporters, new Dictionary<string, string>(),
-                    new HostApplication("EXP-32-0001", 1), DateTime.Now, "/", "", ""));
+                    Exporters.Application, DateTime.Now, "/", "", ""));
                 Assert.Equal(flavour.Error, e.Message);
             }
         }

@@ -1,10 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using AllaRa.CB_Exporter;
+using HostExporters;
+using Kofax.Eclipse.Base;
+using Kofax.Eclipse.JobsManagement;
 using Xunit;
 
 // The connector keeps its release state (temp folder, licence state) in statics: one test at a time.
@@ -115,10 +120,54 @@ namespace AllaRa.Tests
             }
         }
 
+        /// <summary>
+        /// Releases with Host.exe in a process of its own, as its start command runs it (the
+        /// full-text exporter starts its helper from the program's folder).
+        /// </summary>
         internal static void Release(string settingsFile, string batchFolder)
         {
-            string errors;
-            Assert.True(0 == Run(out errors, "release", settingsFile, batchFolder), errors);
+            string host = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Host.exe");
+            var start = new ProcessStartInfo("mono", string.Format("\"{0}\" release \"{1}\" \"{2}\"", host, settingsFile, batchFolder))
+            {
+                UseShellExecute = false,
+                RedirectStandardError = true,
+                RedirectStandardOutput = true,
+            };
+            using (Process process = Process.Start(start))
+            {
+                process.StandardOutput.ReadToEndAsync();
+                string errors = process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                Assert.True(0 == process.ExitCode, errors);
+            }
+        }
+    }
+
+    /// <summary>The host's part in setting up an exporter, as the main setup dialog's Setup… does it.</summary>
+    internal static class Exporters
+    {
+        internal static readonly IApplication Application = new HostApplication("EXP-32-0001", 1);
+
+        /// <summary>The host's exporters, as the example host gives them.</summary>
+        internal static IList<IExporter> OfHost()
+        {
+            return new List<IExporter> { new TiffTechNote2Converter(), new TiffKofaxConverter(), new PdfConverter(), new PdfAConverter() };
+        }
+
+        /// <summary>
+        /// Loads the exporter's stored settings, opens its setup for the job of the batch folder
+        /// (without one, for the fields of Batches.Create, or the fields given), drives its dialog T
+        /// with act and stores the settings again.
+        /// </summary>
+        internal static void Setup<T>(FolderSettings settings, ICBExporter exporter, Action<T> act, string batchFolder = null, List<string> fields = null) where T : Form
+        {
+            DiskBatch batch = batchFolder == null ? null : new DiskBatch(batchFolder);
+            var job = new DiskJob(batch);
+            Dialogs.OnNext(act);
+            CB_Exporter.Utilities.Deserialize(exporter, settings.ExporterSettings);
+            exporter.Setup(OfHost(), job, fields ?? (batch == null ? new List<string> { "Invoice", "Customer" } : job.IndexFields.Select(f => f.Label).ToList()),
+                new Dictionary<string, string> { { "CurrentBatchName", batch == null ? "B1" : batch.Name } }, Application, settings.ImageFileLevel);
+            CB_Exporter.Utilities.Serialize(exporter, ref settings.ExporterSettings);
         }
     }
 
@@ -134,6 +183,21 @@ namespace AllaRa.Tests
                 if (form == null) return;
                 timer.Dispose();
                 act(form);
+            };
+            timer.Start();
+        }
+
+        /// <summary>Closes the next message box that the code shows and hands its text to seen.</summary>
+        internal static void OnNextMessage(Action<string> seen)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                if (box == null) return;
+                timer.Dispose();
+                seen((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+                box.Close();
             };
             timer.Start();
         }

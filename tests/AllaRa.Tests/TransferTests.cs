@@ -110,10 +110,10 @@ namespace AllaRa.Tests
             var connector = new ExportConnector();
             using (Stream stream = File.OpenRead(Settings.Save(settings))) connector.DeserializeSettings(stream);
             var batch = new DiskBatch(batchFolder);
-            var exporters = new List<IExporter> { new TiffTechNote2Converter(), new TiffKofaxConverter(), new PdfConverter(), new PdfAConverter() };
+            var exporters = Exporters.OfHost();
             var releaseData = new Dictionary<string, string> { { "CurrentBatchName", batch.Name } };
             ReleaseResult result = ReleaseResult.Failed;
-            object release = connector.StartRelease(exporters, new DiskJob(batch).IndexFields, releaseData, new HostApplication("EXP-32-0001", 1));
+            object release = connector.StartRelease(exporters, new DiskJob(batch).IndexFields, releaseData, Exporters.Application);
             try
             {
                 object handle = connector.StartBatch(batch);
@@ -123,31 +123,6 @@ namespace AllaRa.Tests
                 result = batchResult;
             }
             finally { connector.EndRelease(release, result); }
-        }
-    }
-
-    /// <summary>
-    /// The example host in a process of its own (under Mono), for the full-text exporter, which starts
-    /// its helper from the program's folder: inside the test process that is the test host's folder.
-    /// </summary>
-    internal static class HostProcess
-    {
-        internal static void Release(string settingsFile, string batchFolder)
-        {
-            string host = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Host.exe");
-            var start = new ProcessStartInfo("mono", string.Format("\"{0}\" release \"{1}\" \"{2}\"", host, settingsFile, batchFolder))
-            {
-                UseShellExecute = false,
-                RedirectStandardError = true,
-                RedirectStandardOutput = true,
-            };
-            using (Process process = Process.Start(start))
-            {
-                process.StandardOutput.ReadToEndAsync();
-                string errors = process.StandardError.ReadToEnd();
-                process.WaitForExit();
-                Assert.True(0 == process.ExitCode, errors);
-            }
         }
     }
 

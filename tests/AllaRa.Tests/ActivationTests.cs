@@ -63,7 +63,7 @@ namespace AllaRa.Tests
             FolderSettings settings = Settings.For(Destination.Protocol.Ftp, folder);
             settings.FullTextCreate = true;
             settings.FullTextFileLevel = FolderSettings.FullTextLevel.Document;
-            Release(Settings.Save(settings), Batches.Create("B1", 2, 1));
+            Host.Release(Settings.Save(settings), Batches.Create("B1", 2, 1));
             foreach (string pdf in new[] { "00000001.PDF", "00000002.PDF" })
                 Assert.True(1000 < RedPixels(Path.Combine(folder, "B1", pdf)), pdf + " has no stamp");
             string text = File.ReadAllText(Path.Combine(folder, "B1", "00000001.TXT"));
@@ -87,25 +87,6 @@ namespace AllaRa.Tests
                         if (c.R > 160 && c.G < 110 && c.B < 110) red++;
                     }
                 return red;
-            }
-        }
-
-        /// <summary>
-        /// The example host in its own process, as its start command runs it: the full-text exporter
-        /// starts its helper from the host program's folder (the test runner's is elsewhere).
-        /// </summary>
-        private static void Release(string settingsFile, string batchFolder)
-        {
-            var start = new ProcessStartInfo("mono", string.Format("\"{0}\" release \"{1}\" \"{2}\"", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Host.exe"), settingsFile, batchFolder))
-            {
-                UseShellExecute = false,
-                RedirectStandardError = true,
-            };
-            using (Process host = Process.Start(start))
-            {
-                string errors = host.StandardError.ReadToEnd();
-                host.WaitForExit();
-                Assert.True(0 == host.ExitCode, errors);
             }
         }
 

@@ -119,7 +119,7 @@ namespace AllaRa.Tests
             {
                 var delimiter = Dialogs.Find<ComboBoxEdit>(dialog, "lstDelimiter");
                 delimiter.Text = "\";";
-                Dialogs.OnNextMessage(messages.Add);
+                MessageBoxes.OnNext(box => { messages.Add(MessageBoxes.Text(box)); box.Close(); });
                 Dialogs.Find<SimpleButton>(dialog, "btnOK").PerformClick();
                 stayedOpen.Add(dialog.Visible);
                 delimiter.Text = "|";
@@ -131,7 +131,7 @@ namespace AllaRa.Tests
             {
                 var footer = Dialogs.Find<MemoEdit>(dialog, "txtFooter");
                 footer.Text = "{Batch Nome}";
-                Dialogs.OnNextMessage(messages.Add);
+                MessageBoxes.OnNext(box => { messages.Add(MessageBoxes.Text(box)); box.Close(); });
                 Dialogs.Find<SimpleButton>(dialog, "btnOK").PerformClick();
                 stayedOpen.Add(dialog.Visible);
                 footer.Text = "{Batch Name}";

@@ -31,7 +31,7 @@ namespace AllaRa.Tests
             Assert.Equal(before, Directory.GetFiles(logs));
 
             question = MessageBoxes.Answer("Yes");
-            Host.Release(file, batch);
+            Assert.True(0 == Host.Run(out errors, "release", file, batch), errors);
             string log = Directory.GetFiles(logs).Except(before).Single();
             Assert.Contains(log, question());
             Assert.True(File.Exists(Path.Combine(folder, "B1", "00000002.PDF")));

@@ -172,42 +172,4 @@ namespace AllaRa.Tests
             return found;
         }
     }
-
-    /// <summary>
-    /// Message boxes (XtraMessageBox, MessageBox, SupraMessageBox) the code opens: under Mono each is a
-    /// form of the internal type MessageBox.MessageBoxForm, with its text in a field.
-    /// </summary>
-    internal static class MessageBoxes
-    {
-        internal static void OnNext(Action<Form> act)
-        {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (sender, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
-                if (box == null) return;
-                timer.Dispose();
-                act(box);
-            };
-            timer.Start();
-        }
-
-        internal static string Text(Form box)
-        {
-            return (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
-        }
-
-        internal static void Click(Form box, string button)
-        {
-            box.Controls.OfType<Button>().Single(b => b.Text == button).PerformClick();
-        }
-
-        /// <summary>Answers the next box with the button and gives back its text.</summary>
-        internal static Func<string> Answer(string button)
-        {
-            string text = null;
-            OnNext(box => { text = Text(box); Click(box, button); });
-            return () => text;
-        }
-    }
 }

@@ -136,9 +136,11 @@ namespace AllaRa.Tests
             using (Process process = Process.Start(start))
             {
                 process.StandardOutput.ReadToEndAsync();
-                string errors = process.StandardError.ReadToEnd();
-                process.WaitForExit();
-                Assert.True(0 == process.ExitCode, errors);
+                var errors = process.StandardError.ReadToEndAsync();
+                // Nobody answers a dialog that the release opens in that process.
+                bool ended = process.WaitForExit(300000);
+                if (!ended) process.Kill();
+                Assert.True(ended && 0 == process.ExitCode, ended ? errors.Result : "Host.exe waits for an answer");
             }
         }
     }
@@ -187,8 +189,19 @@ namespace AllaRa.Tests
             timer.Start();
         }
 
-        /// <summary>Closes the next message box that the code shows and hands its text to seen.</summary>
-        internal static void OnNextMessage(Action<string> seen)
+        internal static TControl Find<TControl>(Form form, string name) where TControl : Control
+        {
+            return (TControl)form.Controls.Find(name, true).Single();
+        }
+    }
+
+    /// <summary>
+    /// Message boxes (XtraMessageBox, MessageBox, SupraMessageBox) the code opens: under Mono each is a
+    /// form of the internal type MessageBox.MessageBoxForm, with its text in a field.
+    /// </summary>
+    internal static class MessageBoxes
+    {
+        internal static void OnNext(Action<Form> act)
         {
             var timer = new Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
@@ -196,15 +209,27 @@ namespace AllaRa.Tests
                 Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
                 if (box == null) return;
                 timer.Dispose();
-                seen((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
-                box.Close();
+                act(box);
             };
             timer.Start();
         }
 
-        internal static TControl Find<TControl>(Form form, string name) where TControl : Control
+        internal static string Text(Form box)
         {
-            return (TControl)form.Controls.Find(name, true).Single();
+            return (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+        }
+
+        internal static void Click(Form box, string button)
+        {
+            box.Controls.OfType<Button>().Single(b => b.Text == button).PerformClick();
+        }
+
+        /// <summary>Answers the next box with the button and gives back its text.</summary>
+        internal static Func<string> Answer(string button)
+        {
+            string text = null;
+            OnNext(box => { text = Text(box); Click(box, button); });
+            return () => text;
         }
     }
 }

@@ -375,7 +375,8 @@ namespace AllaRa
       private int m_DocumentNumber = 0;
       private int m_DocumentPageCount = 0;
       /// <summary>
-      /// The starting value is the time the instance was constructed.
+      /// The starting value is the time the instance was constructed. Evaluate sets it to the
+      /// time each document is evaluated, as it is exported then.
       /// </summary>
       private DateTime m_DocumentExportTime = DateTime.Now;
 
@@ -411,6 +412,7 @@ namespace AllaRa
          m_DocumentImageLocalFileName = documentImageLocalFileName;
          m_DocumentNumber = documentNumber;
          m_DocumentPageCount = documentPageCount;
+         m_DocumentExportTime = DateTime.Now;
 
          // The list is kept by reference, not copied, so changes the caller makes to it afterwards
          // are seen by later lookups.

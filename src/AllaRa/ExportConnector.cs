@@ -384,6 +384,7 @@ namespace AllaRa
                     string textTempDocumentName = TempDirectory.NewShortFileName(Path.GetExtension(textDocumentName));
                     m_Text.Document(doc, textTempDocumentName, textDocumentName);
                     UploadFile(textTempDocumentName, textDocumentName, m_Settings.OverwriteMode, m_Settings.DownloadFile);
+                    m_BatchPageNumber += doc.PageCount;
                 }
                 else
                 {
@@ -413,8 +414,8 @@ namespace AllaRa
                         string textTempDocumentName = TempDirectory.NewShortFileName(Path.GetExtension(textDocumentName));
                         m_Text.Page(doc, doc.GetPage(j), textTempDocumentName, textDocumentName);
                         UploadFile(textTempDocumentName, textDocumentName, m_Settings.OverwriteMode, m_Settings.DownloadFile);
-                        // The batch-wide page counter advances only in the per-page text branch.
-                        // Document-level text names see the value left by earlier pages.
+                        // The batch-wide page counter advances a page at a time here, and by the
+                        // document's page count in the per-document branch.
                         m_BatchPageNumber++;
                     }
                 }

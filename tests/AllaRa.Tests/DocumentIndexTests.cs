@@ -82,21 +82,38 @@ namespace AllaRa.Tests
             string folder = Servers.NewFolder();
             var exporter = new ExporterIndexDocumentCustom();
             var settings = WithDocumentIndex(folder, exporter.Id);
+            string message = null, kept = null;
             Exporters.Setup<CB_Exporter.Index.Document.Custom.SetupDialog>(settings, exporter, dialog =>
             {
-                Dialogs.Find<MemoEdit>(dialog, "txtContent").Text = "{Batch Name} {Document Number}/{Document Page Count}: {@Invoice} {Document Image File Name} {Document Image File Size} bytes";
+                // An unknown tag: OK says so, and the dialog stays open with the content.
+                Dialogs.Find<MemoEdit>(dialog, "txtContent").Text = "{Document Nr}";
+                var box = MessageBoxes.Answer("OK");
                 Dialogs.Find<SimpleButton>(dialog, "btnOK").PerformClick();
+                message = box();
+                Dialogs.OnNext<CB_Exporter.Index.Document.Custom.SetupDialog>(open =>
+                {
+                    kept = Dialogs.Find<MemoEdit>(open, "txtContent").Text;
+                    Dialogs.Find<MemoEdit>(open, "txtContent").Text = "{Batch Name} {Document Number}/{Document Page Count}: {@Invoice} {Document Image File Name} {Document Image File Size} bytes {Document Export Time[HHmmss]}";
+                    Dialogs.Find<SimpleButton>(open, "btnOK").PerformClick();
+                });
             });
+            Assert.Equal("Invalid Content", message);
+            Assert.Equal("{Document Nr}", kept);
 
-            Host.Release(Settings.Save(settings), Batches.Create("B1", 2, 2));
+            // The documents are exported a second apart, so each has its own export time.
+            Releases.Run(settings, Batches.Create("B1", 2, 2), Kofax.Eclipse.Base.ReleaseResult.Success, null, () => System.Threading.Thread.Sleep(1100));
 
+            var times = new string[2];
             for (int n = 1; n <= 2; n++)
             {
                 string file = Path.Combine(folder, "B1", "D0000000" + n + ".TXT");
                 Assert.Equal(new byte[] { 0xEF, 0xBB, 0xBF }, File.ReadAllBytes(file).Take(3));
                 long size = new FileInfo(Path.Combine(folder, "B1", "0000000" + n + ".TIF")).Length;
-                Assert.Equal(string.Format("B1 {0}/2: INV100{0} 0000000{0}.TIF {1} bytes", n, size), File.ReadAllText(file, Encoding.UTF8));
+                string text = File.ReadAllText(file, Encoding.UTF8);
+                Assert.Equal(string.Format("B1 {0}/2: INV100{0} 0000000{0}.TIF {1} bytes ", n, size), text.Substring(0, text.Length - 6));
+                times[n - 1] = text.Substring(text.Length - 6);
             }
+            Assert.NotEqual(times[0], times[1]);
         }
     }
 }

@@ -37,13 +37,15 @@ namespace AllaRa.Tests
         public void FullTextPerDocumentHasTheTextOfEachPageAfterThePageHeader()
         {
             string folder = Servers.NewFolder();
-            var settings = WithFullText(folder, FolderSettings.FullTextLevel.Document, @"<BatchName>""\""<DocNumberWithZero[8]><FileTypeExtension>", 1);
+            var settings = WithFullText(folder, FolderSettings.FullTextLevel.Document, @"<BatchName>""\""<DocNumberWithZero[8]>""_b""<BatchImageNumber><FileTypeExtension>", 1);
 
-            Host.Release(Settings.Save(settings), Batches.Create("B1", 1, 2));
+            Host.Release(Settings.Save(settings), Batches.Create("B1", 2, 2));
 
-            string file = Path.Combine(folder, "B1", "00000001.TXT");
+            // Each name has the batch page number of the document's first page.
+            string file = Path.Combine(folder, "B1", "00000001_b1.TXT");
             Assert.Equal(new byte[] { 0xEF, 0xBB, 0xBF }, File.ReadAllBytes(file).Take(3));
             Assert.Equal(new[] { "--- page", "Page 1-1", "--- page", "Page 1-2" }, Lines(file, Encoding.UTF8));
+            Assert.True(File.Exists(Path.Combine(folder, "B1", "00000002_b3.TXT")));
         }
 
         [Fact]

@@ -105,7 +105,7 @@ namespace AllaRa.Tests
     /// <summary>The example host's calls for one release (examples/Host), made here so that a test can act between them.</summary>
     internal static class Releases
     {
-        internal static void Run(FolderSettings settings, string batchFolder, ReleaseResult batchResult, Action afterStartBatch)
+        internal static void Run(FolderSettings settings, string batchFolder, ReleaseResult batchResult, Action afterStartBatch, Action betweenDocuments = null)
         {
             var connector = new ExportConnector();
             using (Stream stream = File.OpenRead(Settings.Save(settings))) connector.DeserializeSettings(stream);
@@ -118,7 +118,11 @@ namespace AllaRa.Tests
             {
                 object handle = connector.StartBatch(batch);
                 afterStartBatch?.Invoke();
-                for (int n = batch.FirstDocumentNumber; n <= batch.LastDocumentNumber; n++) connector.Release(batch.GetDocument(n));
+                for (int n = batch.FirstDocumentNumber; n <= batch.LastDocumentNumber; n++)
+                {
+                    if (n > batch.FirstDocumentNumber) betweenDocuments?.Invoke();
+                    connector.Release(batch.GetDocument(n));
+                }
                 connector.EndBatch(batch, handle, batchResult);
                 result = batchResult;
             }

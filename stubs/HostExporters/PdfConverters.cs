@@ -11,10 +11,11 @@
 //   <PDFExportSettings> ... <SelectedLanguages><LanguageSettings><InternalName>English</InternalName>
 //   <DisplayName>English</DisplayName></LanguageSettings></SelectedLanguages> ...
 //   <PDFACompliance>PCM_Pdfa_1b</PDFACompliance> ... </PDFExportSettings>
-// Used here: the languages (English language names, or tesseract codes, for `tesseract -l`).
-// PDFACompliance (PCM_None, or PCM_Pdfa_<part><level>) is kept and offered in Setup, but both
-// converters write the same PDF. Other elements are kept as they are. An empty settings stream gives
-// the defaults.
+// Used here: the languages (English language names, or tesseract codes, for `tesseract -l`), and
+// PDFACompliance (PCM_None, or PCM_Pdfa_<part><level>), offered in Setup: with a PDF/A one, the
+// catalog refers to an XMP metadata stream (the last object) that gives that part and conformance
+// and the producer; the PDF is otherwise the same. Other elements are kept as they are. An empty
+// settings stream gives the defaults.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -129,7 +130,7 @@ namespace HostExporters
             {
                 using (FileStream output = new FileStream(outputFile, FileMode.Create))
                 {
-                    SearchablePdf pdf = new SearchablePdf(output, document.PageCount);
+                    SearchablePdf pdf = new SearchablePdf(output, document.PageCount, Compliance);
                     for (int n = 1; n <= document.PageCount; n++)
                     {
                         string image = document.GetPage(n).OutputFileName, tsv = Path.GetTempFileName();
@@ -187,7 +188,8 @@ namespace HostExporters
 
     /// <summary>
     /// Writes a searchable PDF 1.4, objects in number order: 1 catalog, 2 pages, 3 info, 4 font /F1,
-    /// 5 its ToUnicode map, then four a page (page, resources, image, contents).
+    /// 5 its ToUnicode map, then four a page (page, resources, image, contents), and last, for PDF/A,
+    /// the XMP metadata.
     /// </summary>
     internal sealed class SearchablePdf
     {
@@ -200,13 +202,22 @@ namespace HostExporters
         private static readonly Encoding WinAnsi = Encoding.GetEncoding(1252);
         private readonly Stream m_Output;
         private readonly List<long> m_Offsets = new List<long>();
+        private readonly byte[] m_Metadata;
 
-        internal SearchablePdf(Stream output, int pageCount)
+        /// <summary>compliance: PCM_None, or PCM_Pdfa_&lt;part&gt;&lt;conformance&gt; for a PDF/A with its XMP metadata.</summary>
+        internal SearchablePdf(Stream output, int pageCount, string compliance)
         {
             m_Output = output;
+            if (compliance.StartsWith("PCM_Pdfa_", StringComparison.Ordinal))
+                m_Metadata = Encoding.UTF8.GetBytes("<?xpacket begin=\"\uFEFF\" id=\"W5M0MpCehiHzreSzNTczkc9d\"?>\n" +
+                    "<x:xmpmeta xmlns:x=\"adobe:ns:meta/\">\n<rdf:RDF xmlns:rdf=\"http://www.w3.org/1999/02/22-rdf-syntax-ns#\">\n" +
+                    "<rdf:Description rdf:about=\"\" xmlns:pdf=\"http://ns.adobe.com/pdf/1.3/\" xmlns:pdfaid=\"http://www.aiim.org/pdfa/ns/id/\">\n" +
+                    "<pdf:Producer>HostExporters</pdf:Producer>\n<pdfaid:part>" + compliance.Substring(9, 1) + "</pdfaid:part>\n" +
+                    "<pdfaid:conformance>" + compliance.Substring(10).ToUpperInvariant() + "</pdfaid:conformance>\n" +
+                    "</rdf:Description>\n</rdf:RDF>\n</x:xmpmeta>\n<?xpacket end=\"w\"?>");
             // A comment of four bytes over 127 on the second line marks the file as binary.
             Write("%PDF-1.4\n%\u00e2\u00e3\u00cf\u00d3\n");
-            Object("/Type /Catalog /Pages 2 0 R");
+            Object("/Type /Catalog /Pages 2 0 R" + (m_Metadata == null ? "" : " /Metadata " + (6 + 4 * pageCount) + " 0 R"));
             Object("/Type /Pages /Kids [" + string.Join(" ", Enumerable.Range(0, pageCount).Select(p => (6 + 4 * p) + " 0 R")) + "] /Count " + pageCount);
             Object("/Producer (HostExporters) /CreationDate (D:" + DateTime.UtcNow.ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture) + "Z)");
             Object("/Type /Font /Subtype /Type1 /BaseFont /Helvetica /Encoding /WinAnsiEncoding /ToUnicode 5 0 R");
@@ -270,9 +281,10 @@ namespace HostExporters
             Object("/Filter /FlateDecode", Deflate(Latin1(contents.ToString())));
         }
 
-        /// <summary>The cross-reference table and the trailer.</summary>
+        /// <summary>The metadata, if any, then the cross-reference table and the trailer.</summary>
         internal void Finish()
         {
+            if (m_Metadata != null) Object("/Type /Metadata /Subtype /XML", m_Metadata);
             long xref = m_Output.Position;
             Write("xref\n0 " + (m_Offsets.Count + 1) + "\n0000000000 65535 f \n" + string.Concat(m_Offsets.Select(o => o.ToString("D10") + " 00000 n \n")) +
                 "trailer\n<< /Size " + (m_Offsets.Count + 1) + " /Root 1 0 R /Info 3 0 R >>\nstartxref\n" + xref + "\n%%EOF\n");

@@ -63,6 +63,19 @@ namespace AllaRa.Tests
             return Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(file));
         }
 
+        /// <summary>The XMP metadata that the PDF's catalog refers to, as poppler's pdfinfo reads it; empty without.</summary>
+        internal static string Metadata(string file)
+        {
+            var start = new System.Diagnostics.ProcessStartInfo("pdfinfo", "-meta \"" + file + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            using (var process = System.Diagnostics.Process.Start(start))
+            {
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                int xmp = output.IndexOf("<?xpacket", StringComparison.Ordinal);
+                return xmp < 0 ? string.Empty : output.Substring(xmp);
+            }
+        }
+
         /// <summary>The page objects of a PDF in page order, as "N 0 R".</summary>
         internal static string[] Pages(string pdf)
         {
@@ -106,6 +119,8 @@ namespace AllaRa.Tests
                     "/FitWindow true", "/CenterWindow true", "/DisplayDocTitle true", "/HideMenubar true", "/HideToolbar true", "/HideWindowUI true" })
                     Assert.Contains(entry, pdf);
                 Assert.DoesNotContain("/Outlines", pdf);
+                // The converter's PDF/A metadata is dropped from the plain PDF.
+                Assert.Equal(string.Empty, ImageFiles.Metadata(Path.Combine(folder, "B", "0000000" + d + ".PDF")));
             }
         }
 
@@ -139,6 +154,11 @@ namespace AllaRa.Tests
                 "/Title (INV1001)\r/Dest [" + pages[0] + " /XYZ null null null]", "/Title (INV1002)\r/Dest [" + pages[2] + " /XYZ null null null]" })
                 Assert.Contains(entry, pdf);
             Assert.Matches(@"/Outlines \d+ 0 R", pdf);
+            // The metadata that the PDF/A converter wrote is rewritten with the title, as PDF/A-1b.
+            string xmp = ImageFiles.Metadata(Path.Combine(folder, "B.PDF"));
+            Assert.Contains("<rdf:li xml:lang=\"x-default\">INV1001</rdf:li>", xmp);
+            Assert.Contains("<pdfaid:part>1</pdfaid:part>", xmp);
+            Assert.Contains("<pdfaid:conformance>B</pdfaid:conformance>", xmp);
         }
 
         [Fact]

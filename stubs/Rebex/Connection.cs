@@ -1,5 +1,7 @@
 // Replacement for Rebex over SSH.NET/FluentFTP: what the FTP and SFTP clients share. A call on a
-// lost connection fails with the messages Rebex gives for it; every failure goes to the log.
+// lost connection fails with the messages Rebex gives for it; any other failure carries the message
+// of its innermost exception, which holds the reason (the server's reply, the TLS failure). Every
+// failure goes to the log.
 using System;
 using System.IO;
 
@@ -27,6 +29,8 @@ namespace Rebex.Net
 
 		internal static Exception Fail(FileLogWriter log, string source, string what, Exception ex)
 		{
+			if (ex.Message != ClosedByRemote && ex.InnerException != null)
+				ex = new Exception(ex.GetBaseException().Message, ex);
 			if (log != null)
 				log.Write(source, string.Format("{0} failed: {1}", what, ex.InnerException != null && ex.Message == ClosedByRemote ? ex.Message + " (" + ex.InnerException.Message + ")" : ex.Message));
 			return ex;

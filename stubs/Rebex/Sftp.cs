@@ -106,13 +106,23 @@ namespace Rebex.Net
 				e.CanTrust = true;
 			};
 			Log(string.Format("Connecting to {0}:{1}{2}.", m_Host, m_Port, Proxy.ProxyType == ProxyType.None ? "" : string.Format(" through {0} proxy {1}:{2}", Proxy.ProxyType, Proxy.Host, Proxy.Port)));
+			// Under Mono, SSH.NET's Connect waits for the server's identification without end, whatever
+			// the connection's timeout: it runs aside, and a client still connecting at the timeout is
+			// disposed.
+			System.Threading.Tasks.Task connect = System.Threading.Tasks.Task.Run(() => m_Client.Connect());
 			try
 			{
-				m_Client.Connect();
+				if (!connect.Wait(timeout))
+					throw new TimeoutException(string.Format("Timeout exceeded while connecting to {0}:{1} ({2} ms).", m_Host, m_Port, Timeout));
 			}
 			catch (Exception ex)
 			{
-				throw Connection.Fail(LogWriter, "Sftp", "Connect", ex);
+				if (!connect.IsCompleted)
+				{
+					m_Client.Dispose();
+					m_Client = null;
+				}
+				throw Connection.Fail(LogWriter, "Sftp", "Connect", ex is AggregateException ? ex.InnerException : ex);
 			}
 			Log(string.Format("Connected to {0}; logged in as {1} with {2}.", info.ServerVersion, userName, how));
 		}

@@ -82,6 +82,37 @@ namespace AllaRa.Tests
             }
         }
 
+        [Fact]
+        public void SftpConnectToASilentServerEndsAtItsTimeout()
+        {
+            var silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            try
+            {
+                // The listener takes the connection and never sends the server's identification.
+                var settings = Settings.For(Destination.Protocol.SFtp, Servers.NewFolder());
+                settings.Port = ((IPEndPoint)silent.LocalEndpoint).Port;
+                settings.Timeout = 2;
+                string errors = null, settingsFile = Settings.Save(settings), batch = Batches.Create("S1", 1, 1);
+                var release = System.Threading.Tasks.Task.Run(() => Host.Run(out errors, "release", settingsFile, batch));
+                Assert.True(release.Wait(10000), "The SFTP connect goes on past its timeout");
+                Assert.Equal(1, release.Result);
+                Assert.Contains("StartBatch failed: Timeout exceeded", errors);
+            }
+            finally { silent.Stop(); }
+        }
+
+        [Fact]
+        public void FtpUploadIntoAMissingFolderFailsWithTheServersReply()
+        {
+            // With the list feature off, the connector creates no folders.
+            var settings = Settings.For(Destination.Protocol.Ftp, Servers.NewFolder());
+            settings.NoList = true;
+            string errors;
+            Assert.Equal(1, Host.Run(out errors, "release", Settings.Save(settings), Batches.Create("M1", 1, 1)));
+            Assert.Contains("Document 1 failed: Code: 553 Message: Could not create file.", errors);
+        }
+
         /// <summary>The files, and only these, arrived under the folder, each a whole PDF.</summary>
         internal static void AssertPdfs(string folder, params string[] names)
         {

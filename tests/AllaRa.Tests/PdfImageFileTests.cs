@@ -162,6 +162,24 @@ namespace AllaRa.Tests
         }
 
         [Fact]
+        public void SetupOfAStoredConverterTheHostLacksOpensNothing()
+        {
+            var settings = Settings.For(Destination.Protocol.Ftp, Servers.NewFolder());
+            var exporter = new ExporterImagePdf();
+            var stored = new MemoryStream();
+            CB_Exporter.Image.PDF.Settings.Serialize(stored, new PdfSettings { Flavour = Guid.NewGuid() });
+            settings.ExporterSettings[exporter.Id] = stored.ToArray();
+            Exception setup = null;
+            ImageFiles.Setup<CB_Exporter.Image.PDF.SetupDialog>(exporter, settings, ImageFiles.Batch(1, 1), d =>
+            {
+                // No converter is selected: its Setup… has none to set up.
+                setup = Record.Exception(() => Dialogs.Find<SimpleButton>(d, "btnFileType").PerformClick());
+                ImageFiles.Ok(d);
+            });
+            Assert.Null(setup);
+        }
+
+        [Fact]
         public void ABatchStopsWhenTheHostLacksTheChosenPdfConverter()
         {
             string batch = Batches.Create("B", 1, 1);

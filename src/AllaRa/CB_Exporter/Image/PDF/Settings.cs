@@ -290,6 +290,7 @@ namespace AllaRa.CB_Exporter.Image.PDF
                 settings.StartPage = dialog.StartPage;
                 settings.Magnify = dialog.Magnify;
             }
+            dialog.Dispose();
         }
     }
 }

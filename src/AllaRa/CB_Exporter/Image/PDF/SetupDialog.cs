@@ -298,8 +298,8 @@ namespace AllaRa.CB_Exporter.Image.PDF
 
         private void btnFileType_Click(object sender, EventArgs e)
         {
-            //change the flavour's format
-            ((Flavour) lstFlavour.SelectedItem).Setup();
+            //change the flavour's format; with no flavour selected there is none to set up
+            (lstFlavour.SelectedItem as Flavour)?.Setup();
         }
 
         private void txtUserPassword_EditValueChanged(object sender, EventArgs e)

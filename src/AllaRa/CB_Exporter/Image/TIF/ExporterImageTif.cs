@@ -176,6 +176,7 @@ namespace AllaRa.CB_Exporter.Image.TIF
 				m_Format = setup.Format;
 				m_Scale = setup.Scale;
 			}
+			setup.Dispose();
 		}
 
 		/// <summary>
@@ -304,7 +305,7 @@ namespace AllaRa.CB_Exporter.Image.TIF
 
 					foreach (Type type in dllAssembly.GetTypes())
 					{
-						if (type.IsClass && type.IsVisible && type.GetInterface("IDocumentOutputConverter") != null)
+						if (type.IsClass && !type.IsAbstract && type.IsVisible && type.GetConstructor(Type.EmptyTypes) != null && type.GetInterface("IDocumentOutputConverter") != null)
 						{
 							IDocumentOutputConverter documentOutputConverter = (IDocumentOutputConverter)dllAssembly.CreateInstance(type.FullName);
 

@@ -24,8 +24,10 @@ namespace AllaRa.CB_Exporter.Image.TIF
             // same.
             Bitmap resizedImage = new Bitmap((int)(image.Width * scaleFactor + 0.5), (int)(image.Height * scaleFactor + 0.5), PixelFormat.Format24bppRgb);
             resizedImage.SetResolution((int)(image.HorizontalResolution * scaleFactor + 0.5), (int)(image.VerticalResolution * scaleFactor + 0.5));
-            Graphics graph = System.Drawing.Graphics.FromImage(resizedImage);
-            graph.DrawImage(image, new Rectangle(0,0,resizedImage.Width, resizedImage.Height), 0, 0, image.Width, image.Height,  GraphicsUnit.Pixel);
+            using (Graphics graph = System.Drawing.Graphics.FromImage(resizedImage))
+            {
+                graph.DrawImage(image, new Rectangle(0,0,resizedImage.Width, resizedImage.Height), 0, 0, image.Width, image.Height,  GraphicsUnit.Pixel);
+            }
             return resizedImage;
         }
     }

@@ -118,6 +118,7 @@ namespace AllaRa.CB_Exporter.Index.Batch.Custom
         m_Content = dialog.Content;
         m_Footer = dialog.Footer;
       }
+      dialog.Dispose();
     }
 
     public void StartBatch(IBatch batch, IDictionary<string, string> releaseData, IApplication licenseData, DateTime exportStart, string exportPath, string indexFileName)
@@ -127,8 +128,9 @@ namespace AllaRa.CB_Exporter.Index.Batch.Custom
       m_BatchSheetCount = GALRANIA.Common.Utilities.BatchSheetCount(batch);
       m_ExportStart = exportStart;
       m_Doc = new TxtCustomDoc(indexFileName, m_Encoding);
-      // Reset for every batch so each index file gets its own header.
+      // Reset for every batch so each index file gets its own header and footer.
       m_HeaderWritten = false;
+      m_FooterValue = null;
     }
 
     public void Document(IDocument document, string localImageFileName, string remoteImageFileName)

@@ -506,7 +506,7 @@ namespace AllaRa.CB_Exporter.Index.Batch.Custom
             // 
             // btnFooter
             // 
-            btnFooter.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+            btnFooter.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
             btnFooter.Location = new Point(664, 361);
             btnFooter.Name = "btnFooter";
             btnFooter.Size = new Size(75, 23);

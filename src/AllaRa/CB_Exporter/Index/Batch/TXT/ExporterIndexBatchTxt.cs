@@ -130,6 +130,7 @@ namespace AllaRa.CB_Exporter.Index.Batch.TXT
                 m_Standard = setup.Standard;
                 m_Fields = setup.Fields;
             }
+            setup.Dispose();
         }
 
         public void StartBatch(IBatch batch, IDictionary<string, string> releaseData, IApplication licenseData, DateTime exportStart, string exportPath, string indexFileName)

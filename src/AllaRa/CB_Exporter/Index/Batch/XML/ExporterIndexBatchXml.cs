@@ -135,6 +135,7 @@ namespace AllaRa.CB_Exporter.Index.Batch.XML
 				m_FileExtension = dlg.Extension;
 				m_Encoding = dlg.Encoding;
 			}
+			dlg.Dispose();
 		}
 	
 		public void StartBatch(IBatch batch, IDictionary<string, string> releaseData, 

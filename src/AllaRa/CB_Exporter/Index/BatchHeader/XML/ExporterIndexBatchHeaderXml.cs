@@ -90,6 +90,7 @@ namespace AllaRa.CB_Exporter.Index.BatchHeader.XML
 				m_FileExtension = dialog.Extension;
 				m_Encoding = dialog.Encoding;
 			}
+			dialog.Dispose();
 		}
 
 		#endregion

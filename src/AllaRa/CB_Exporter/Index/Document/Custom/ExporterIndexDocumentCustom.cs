@@ -136,6 +136,7 @@ namespace AllaRa.CB_Exporter.Index.Document.Custom
                 m_Encoding = dialog.Encoding;
                 m_Content = dialog.Content;
             }
+            dialog.Dispose();
         }
         #endregion
         #region Start batch

@@ -207,6 +207,7 @@ namespace AllaRa.CB_Exporter.Index.Document.TXT
         this.m_Standard = dialog.Standard;
         this.m_Fields = dialog.Fields;
       }
+      dialog.Dispose();
     }
 
     public void StartBatch(IBatch batch, System.Collections.Generic.IDictionary<string, string> releaseData, IApplication licenseData, DateTime exportStart, string exportPath)

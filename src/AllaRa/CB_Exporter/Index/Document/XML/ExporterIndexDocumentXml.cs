@@ -123,6 +123,7 @@ namespace AllaRa.CB_Exporter.Index.Document.XML
         this.m_FileExtension = dialog.Extension;
         this.m_Encoding = dialog.Encoding;
       }
+      dialog.Dispose();
     }
 
     public void StartBatch(IBatch batch, IDictionary<string, string> releaseData, IApplication licenseData, DateTime exportStart, string exportPath)

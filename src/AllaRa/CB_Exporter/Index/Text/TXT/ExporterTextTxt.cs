@@ -106,6 +106,7 @@ namespace AllaRa.CB_Exporter.Index.Text.TXT
                 m_Encoding      = dlg.Encoding;
                 m_PageHeader    = dlg.PageHeader;
             }
+            dlg.Dispose();
         }
 
         public void StartBatch( IBatch batch, IList<IExporter> exporters, IDictionary<string, string> releaseData, IApplication licenseData, DateTime exportStart, string exportPath )
@@ -167,10 +168,15 @@ namespace AllaRa.CB_Exporter.Index.Text.TXT
             // this conversion only.
             GALRANIA.Common.Utilities.DeserializeExporter( m_DocumentConverter, ExpressPdf.Serialize( m_OcrLanguages, m_OcrFastMode ) );
 
-            m_DocumentConverter.Convert( ( pageNumber == -1 ) ? document : (IDocument)new Image.SinglepageDocument( document, pageNumber ), tempFileName );
-
-            // Puts back the settings captured in StartBatch.
-            GALRANIA.Common.Utilities.DeserializeExporter( m_DocumentConverter, m_ExporterData );
+            try
+            {
+                m_DocumentConverter.Convert( ( pageNumber == -1 ) ? document : (IDocument)new Image.SinglepageDocument( document, pageNumber ), tempFileName );
+            }
+            finally
+            {
+                // Puts back the settings captured in StartBatch, also when the conversion fails.
+                GALRANIA.Common.Utilities.DeserializeExporter( m_DocumentConverter, m_ExporterData );
+            }
 
             // If no PDF was produced, no index file is written.
             if ( File.Exists( tempFileName ) )
@@ -183,14 +189,16 @@ namespace AllaRa.CB_Exporter.Index.Text.TXT
                 // 3.1 the PDF is read in-process.
                 if (GALRANIA.Common.Utilities.ExpressVer() != "3.1")
                 {
-                    Process process = new Process();
-                    process.StartInfo.FileName = Path.Combine( Application.StartupPath, "AllaRa_Ext.exe" );
-                    process.StartInfo.Arguments = tempFileName;
-                    process.Start();
-                    process.WaitForExit();
-                    // A nonzero exit code from the helper fails this document.
-                    if ( process.ExitCode != 0 )
-                        throw new Exception( string.Format( "Unable to extract text. Error #{0}.", process.ExitCode ) );
+                    using ( Process process = new Process() )
+                    {
+                        process.StartInfo.FileName = Path.Combine( Application.StartupPath, "AllaRa_Ext.exe" );
+                        process.StartInfo.Arguments = tempFileName;
+                        process.Start();
+                        process.WaitForExit();
+                        // A nonzero exit code from the helper fails this document.
+                        if ( process.ExitCode != 0 )
+                            throw new Exception( string.Format( "Unable to extract text. Error #{0}.", process.ExitCode ) );
+                    }
                     int p = 0;
                     while ( true )
                     {

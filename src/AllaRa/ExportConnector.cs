@@ -520,6 +520,9 @@ namespace AllaRa
 
         private void Connect()
         {
+            // The connection of an earlier batch, or one that was lost, is closed first; what it
+            // uploaded stays.
+            if (null != m_Destination) m_Destination.Close(true);
             switch (m_Settings.Protocol)
             {
                 case Destination.Protocol.Ftp:

@@ -254,6 +254,18 @@ namespace Rebex.Net
 			});
 		}
 
+		/// <summary>Removes the directory, which must be empty, as the server's RMD does.</summary>
+		public void RemoveDirectory(string remotePath)
+		{
+			Run("RemoveDirectory", () =>
+			{
+				FtpReply reply = m_Client.Execute("RMD " + remotePath);
+				if (!reply.Success)
+					throw new FluentFTP.Exceptions.FtpCommandException(reply);
+				return 0;
+			});
+		}
+
 		public void Disconnect()
 		{
 			if (m_Client == null)

@@ -215,6 +215,12 @@ namespace Rebex.Net
 			Run("CreateDirectory", remotePath, () => { m_Client.CreateDirectory(remotePath); return "OK"; });
 		}
 
+		/// <summary>Removes the directory, which must be empty.</summary>
+		public void RemoveDirectory(string remotePath)
+		{
+			Run("RemoveDirectory", remotePath, () => { m_Client.DeleteDirectory(remotePath); return "OK"; });
+		}
+
 		public void Disconnect()
 		{
 			if (m_Client == null)

@@ -30,16 +30,19 @@ namespace AllaRa.Tests
             Assert.Equal("Obsolete method is called: StartRelease() v1.0", Assert.Throws<Exception>(() => connector.StartRelease(new List<IExporter>(), new DiskJob(batch).IndexFields, new Dictionary<string, string>())).Message);
         }
 
-        [Fact]
-        public void BatchIndexAndHeaderAreSentOnlyWhenTheBatchSucceeds()
+        [Theory]
+        [InlineData("Ftp")]
+        [InlineData("SFtp")]
+        public void BatchIndexAndHeaderAreSentOnlyWhenTheBatchSucceeds(string protocol)
         {
             string folder = Servers.NewFolder();
-            var settings = Settings.For(Destination.Protocol.Ftp, folder);
+            var settings = Settings.For((Destination.Protocol)Enum.Parse(typeof(Destination.Protocol), protocol), folder);
             settings.BatchIndexCreate = true;
             settings.BatchHeaderCreate = true;
             string batch = Batches.Create("I1", 1, 1);
+            // A failed release takes back the files it sent and the folders it made.
             Releases.Run(settings, batch, ReleaseResult.Failed, null);
-            Assert.Equal(new[] { "I1/00000001.PDF" }, TransferTests.Arrived(folder));
+            Assert.False(Directory.Exists(folder));
 
             Releases.Run(settings, batch, ReleaseResult.Success, null);
             Assert.Equal(new[] { "I1.XML", "I1/00000001.PDF", "I1/I1.XML" }, TransferTests.Arrived(folder));

@@ -114,6 +114,30 @@ namespace AllaRa.Tests
             AssertSame(Load(copied), Load(pasted));
         }
 
+        [Fact]
+        public void CopyOfASetupWithNoImageFileTypeSelectedSaysWhyAndCopiesNothing()
+        {
+            // A file type that the host doesn't have leaves its list with nothing selected.
+            FolderSettings settings = Settings.For(Destination.Protocol.Ftp, Servers.NewFolder());
+            settings.ImageFileType = Guid.NewGuid();
+            string file = Settings.Save(settings), message = null, clipboard = null;
+            Exception copy = null;
+            Dialogs.OnNext<SetupDialog>(d =>
+            {
+                Clipboard.SetText("no settings");
+                Dialogs.Find<SimpleButton>(d, "btnSettings").PerformClick();
+                Func<string> answered = MessageBoxes.Answer("OK");
+                copy = Record.Exception(() => MenuItem(d, "popupMenuSettings", "Copy").PerformClick());
+                message = answered();
+                clipboard = Clipboard.GetText();
+                Dialogs.Find<SimpleButton>(d, "btnCancel").PerformClick();
+            });
+            Setup(file);
+            Assert.Null(copy);
+            Assert.NotNull(message);
+            Assert.Equal("no settings", clipboard);
+        }
+
         internal static void Set(Form form, string name, string text) { Dialogs.Find<TextEdit>(form, name).Text = text; }
 
         /// <summary>

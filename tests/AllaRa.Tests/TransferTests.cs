@@ -83,6 +83,38 @@ namespace AllaRa.Tests
         }
 
         [Fact]
+        public void EachBatchOfAReleaseEndsTheSessionOfTheBatchBefore()
+        {
+            string folder = Servers.NewFolder();
+            var settings = Settings.For(Destination.Protocol.Ftp, folder);
+            using (var relay = new Relay(settings.Port))
+            {
+                settings.Port = relay.Port;
+                var connector = new ExportConnector();
+                using (Stream stream = File.OpenRead(Settings.Save(settings))) connector.DeserializeSettings(stream);
+                var batches = new[] { new DiskBatch(Batches.Create("C1", 1, 1)), new DiskBatch(Batches.Create("C2", 1, 1)) };
+                object release = connector.StartRelease(Exporters.OfHost(), new DiskJob(batches[0]).IndexFields,
+                    new Dictionary<string, string> { { "CurrentBatchName", "C1" } }, Exporters.Application);
+                var endedAtStart = new List<int>();
+                foreach (DiskBatch batch in batches)
+                {
+                    object handle = connector.StartBatch(batch);
+                    // The session of the batch before has ended when this batch starts.
+                    for (int wait = 0; wait < 30 && relay.Ended < endedAtStart.Count; wait++) Thread.Sleep(100);
+                    endedAtStart.Add(relay.Ended);
+                    connector.Release(batch.GetDocument(1));
+                    connector.EndBatch(batch, handle, ReleaseResult.Success);
+                }
+                connector.EndRelease(release, ReleaseResult.Success);
+                for (int wait = 0; wait < 50 && relay.Ended < 2; wait++) Thread.Sleep(100);
+                Assert.Equal(new[] { 0, 1 }, endedAtStart);
+                Assert.Equal(2, relay.Connections);
+                Assert.Equal(2, relay.Ended);
+            }
+            AssertPdfs(folder, "C1/00000001.PDF", "C2/00000001.PDF");
+        }
+
+        [Fact]
         public void SftpConnectToASilentServerEndsAtItsTimeout()
         {
             var silent = new TcpListener(IPAddress.Loopback, 0);
@@ -168,6 +200,7 @@ namespace AllaRa.Tests
         private readonly List<TcpClient> m_Open = new List<TcpClient>();
         private readonly int m_Target;
         internal int Connections;
+        internal int Ended;
         internal long ServerBytes;
 
         internal Relay(int target)
@@ -210,6 +243,7 @@ namespace AllaRa.Tests
                 catch (Exception) { }
                 from.Close();
                 to.Close();
+                if (!fromServer) Interlocked.Increment(ref Ended);
             }) { IsBackground = true }.Start();
         }
 

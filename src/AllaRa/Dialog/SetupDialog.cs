@@ -1150,9 +1150,7 @@ namespace AllaRa.Dialog {
                     : EvaluatePageFullTextName.Instance.Evaluate(EvaluatePageFullTextName.Instance.Normalize(this.txtFullTextFileName.Text), "Batch001", m_SetupStart, 12345, 456, 789, DateTime.Now, m_IndexFieldValues, 135, "Original File Name", 2, (this.lstFullTextFileType.SelectedItem as ICBExporter).DefaultExtension);
 
                 this.txtSampleFullTextFileName.Text = (String.IsNullOrEmpty(evaluatedName) ? evaluatedName : ".../" + evaluatedName);
-                // This tests the template box itself for '<', unlike the other samples, which test
-                // the evaluated sample.
-                this.txtFullTextFileName.Properties.Appearance.ForeColor = this.txtFullTextFileName.Text.Contains("<") ? Color.Red : this.lstImageFileType.Properties.Appearance.ForeColor;
+                this.txtFullTextFileName.Properties.Appearance.ForeColor = this.txtSampleFullTextFileName.Text.Contains("<") ? Color.Red : this.lstImageFileType.Properties.Appearance.ForeColor;
 
             } catch (Exception) {
                 this.txtSampleFullTextFileName.Text = string.Empty;
@@ -1510,13 +1508,19 @@ namespace AllaRa.Dialog {
 
         void mnuCopy_ItemClick(object sender, ItemClickEventArgs e) {
             SecureSettings secureSettings = new SecureSettings();
-            // Copy carries the dialog's current, unsaved values, not the stored m_Settings.
-            Save(secureSettings.BaseSettings);
+            try {
+                // Copy carries the dialog's current, unsaved values, not the stored m_Settings.
+                // A value that can't be saved, such as a file type with nothing selected, is
+                // reported as OK reports it.
+                Save(secureSettings.BaseSettings);
 
-            // Exporters
+                // Exporters
 
-            secureSettings.ExpressExportersSettings = SerializeExportersSettings();
-            GALRANIA.Common.Utilities.ToClipboard(secureSettings);
+                secureSettings.ExpressExportersSettings = SerializeExportersSettings();
+                GALRANIA.Common.Utilities.ToClipboard(secureSettings);
+            } catch (Exception ex) {
+                XtraMessageBox.Show(ex.Message, this.Text);
+            }
         }
 
         private IDictionary<Guid, byte[]> SerializeExportersSettings() {
@@ -1567,15 +1571,16 @@ namespace AllaRa.Dialog {
         }
 
         private void btnFtpKeyFileName_Click(object sender, EventArgs e) {
-            OpenFileDialog ofd = new OpenFileDialog();
-            // Start in the key file's folder when the current path names an existing file,
-            // otherwise in the user's documents folder.
-            ofd.InitialDirectory = File.Exists(this.txtFtpKeyFileName.Text)
-                ? Path.GetDirectoryName(this.txtFtpKeyFileName.Text)
-                : Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            using (OpenFileDialog ofd = new OpenFileDialog()) {
+                // Start in the key file's folder when the current path names an existing file,
+                // otherwise in the user's documents folder.
+                ofd.InitialDirectory = File.Exists(this.txtFtpKeyFileName.Text)
+                    ? Path.GetDirectoryName(this.txtFtpKeyFileName.Text)
+                    : Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 
-            if (DialogResult.OK == ofd.ShowDialog()) {
-                this.txtFtpKeyFileName.Text = ofd.FileName;
+                if (DialogResult.OK == ofd.ShowDialog()) {
+                    this.txtFtpKeyFileName.Text = ofd.FileName;
+                }
             }
         }
 
@@ -1587,6 +1592,7 @@ namespace AllaRa.Dialog {
         }
 
         private void InitializeComponent() {
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof (SetupDialog));
             DevExpress.Utils.SuperToolTip superToolTip2 = new DevExpress.Utils.SuperToolTip();
             DevExpress.Utils.ToolTipItem toolTipItem3 = new DevExpress.Utils.ToolTipItem();
@@ -1638,19 +1644,19 @@ namespace AllaRa.Dialog {
             this.btnBatchHeaderName = new DevExpress.XtraEditors.SimpleButton();
             this.lblBatchHeaderName = new DevExpress.XtraEditors.LabelControl();
             this.chkBatchHeader = new DevExpress.XtraEditors.CheckEdit();
-            this.popupMenuDocumentImageName = new DevExpress.XtraBars.PopupMenu();
-            this.barManagerForPopupMenu = new DevExpress.XtraBars.BarManager();
+            this.popupMenuDocumentImageName = new DevExpress.XtraBars.PopupMenu(this.components);
+            this.barManagerForPopupMenu = new DevExpress.XtraBars.BarManager(this.components);
             this.barDockControlTop = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlBottom = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlRight = new DevExpress.XtraBars.BarDockControl();
             this.mnuCopy = new DevExpress.XtraBars.BarButtonItem();
             this.mnuPaste = new DevExpress.XtraBars.BarButtonItem();
-            this.toolTipControllerForPopupMenu = new DevExpress.Utils.ToolTipController();
-            this.popupMenuBatchHeader = new DevExpress.XtraBars.PopupMenu();
-            this.popupMenuBatchIndex = new DevExpress.XtraBars.PopupMenu();
-            this.popupMenuDocumentIndex = new DevExpress.XtraBars.PopupMenu();
-            this.popupMenuBatchImageName = new DevExpress.XtraBars.PopupMenu();
+            this.toolTipControllerForPopupMenu = new DevExpress.Utils.ToolTipController(this.components);
+            this.popupMenuBatchHeader = new DevExpress.XtraBars.PopupMenu(this.components);
+            this.popupMenuBatchIndex = new DevExpress.XtraBars.PopupMenu(this.components);
+            this.popupMenuDocumentIndex = new DevExpress.XtraBars.PopupMenu(this.components);
+            this.popupMenuBatchImageName = new DevExpress.XtraBars.PopupMenu(this.components);
             this.grpFullTextFile = new DevExpress.XtraEditors.GroupControl();
             this.chkFullTextFile = new DevExpress.XtraEditors.CheckEdit();
             this.panelFullTextFile = new DevExpress.XtraEditors.PanelControl();
@@ -1707,10 +1713,10 @@ namespace AllaRa.Dialog {
             this.txtHost = new DevExpress.XtraEditors.TextEdit();
             this.lblHost = new DevExpress.XtraEditors.LabelControl();
             this.tabFiles = new DevExpress.XtraTab.XtraTabPage();
-            this.popupMenuSettings = new DevExpress.XtraBars.PopupMenu();
+            this.popupMenuSettings = new DevExpress.XtraBars.PopupMenu(this.components);
             this.btnSettings = new DevExpress.XtraEditors.SimpleButton();
-            this.popupMenuDocumentFullText = new DevExpress.XtraBars.PopupMenu();
-            this.popupMenuPageFullText = new DevExpress.XtraBars.PopupMenu();
+            this.popupMenuDocumentFullText = new DevExpress.XtraBars.PopupMenu(this.components);
+            this.popupMenuPageFullText = new DevExpress.XtraBars.PopupMenu(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.grpImageFile)).BeginInit();
             this.grpImageFile.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.panelImageFile)).BeginInit();

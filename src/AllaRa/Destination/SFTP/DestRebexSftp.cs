@@ -284,9 +284,26 @@ namespace AllaRa.Destination.SFTP
 		}
 		#endregion
 
+		/// <summary>
+		/// After a failed release, the files this session uploaded are deleted and then the
+		/// directories it created, newest first, so each is empty by then.
+		/// </summary>
 		private void CloseFtp()
 		{
-			m_Ftp.Disconnect();
+			try
+			{
+				if (m_DeleteFiles)
+				{
+					foreach (var file in m_FilesCreated)
+						m_Ftp.DeleteFile(file);
+					foreach (var directory in m_DirectoriesCreated)
+						m_Ftp.RemoveDirectory(directory);
+				}
+			}
+			finally
+			{
+				m_Ftp.Disconnect();
+			}
 		}
 
 		/// <summary>

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -89,15 +90,23 @@ namespace AllaRa.Tests
             var exporter = new ExporterIndexBatchCustom();
             var settings = WithBatchIndex(folder, exporter.Id);
             // The templates as typed in the dialog, with the placeholders its menus insert.
+            Exception menu = null;
             Exporters.Setup<CB_Exporter.Index.Batch.Custom.SetupDialog>(settings, exporter, dialog =>
             {
                 Dialogs.Find<ComboBoxEdit>(dialog, "lstExtension").Text = "DAT";
                 Dialogs.Find<RadioGroup>(dialog, "radEncoding").SelectedIndex = 2;
                 Dialogs.Find<MemoEdit>(dialog, "txtHeader").Text = "Batch {Batch Name}: {Batch Document Count} documents, {Batch Page Count} pages\r\n";
                 Dialogs.Find<MemoEdit>(dialog, "txtContent").Text = "{Document Number};{@Customer};\"{Document Image File Name}\"\r\n";
-                Dialogs.Find<MemoEdit>(dialog, "txtFooter").Text = "End of {Batch Name} ({@Invoice})";
+                var footer = Dialogs.Find<MemoEdit>(dialog, "txtFooter");
+                footer.Text = "End of {Batch Name} (";
+                footer.SelectionStart = footer.Text.Length;
+                // The document's index values are in the footer menu's Document submenu.
+                Dialogs.Find<SimpleButton>(dialog, "btnFooter").PerformClick();
+                menu = Record.Exception(() => SetupDialogTests.MenuItem(dialog, "popupMenuBatchFooter", "Document/Index Values/Invoice").PerformClick());
+                footer.AppendText(")");
                 Dialogs.Find<SimpleButton>(dialog, "btnOK").PerformClick();
             });
+            Assert.Null(menu);
 
             Host.Release(Settings.Save(settings), Batches.Create("B1", 2, 2));
 

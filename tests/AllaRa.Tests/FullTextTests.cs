@@ -1,8 +1,11 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 using AllaRa.CB_Exporter.Index.Text.TXT;
 using DevExpress.XtraEditors;
+using GALRANIA.Common.PdfLib;
 using Xunit;
 
 namespace AllaRa.Tests
@@ -46,6 +49,31 @@ namespace AllaRa.Tests
             Assert.Equal(new byte[] { 0xEF, 0xBB, 0xBF }, File.ReadAllBytes(file).Take(3));
             Assert.Equal(new[] { "--- page", "Page 1-1", "--- page", "Page 1-2" }, Lines(file, Encoding.UTF8));
             Assert.True(File.Exists(Path.Combine(folder, "B1", "00000002_b3.TXT")));
+        }
+
+        [Fact]
+        public void PageTextIsReadPastDrawingOperatorsAndAFileThatIsNoPdfSaysSo()
+        {
+            // Lines drawn between the two texts: each operator that only draws is shown as not handled.
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pdf");
+            File.WriteAllBytes(file, ImageFiles.MinimalPdf("BT /Helv 12 Tf 10 150 Td (Before) Tj ET "
+                + string.Concat(Enumerable.Repeat("0 0 m 100 100 l ", 3)) + "S BT /Helv 12 Tf 10 50 Td (After) Tj ET\n"));
+            var closer = new Timer { Interval = 50 };
+            closer.Tick += (sender, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList()) box.Close();
+            };
+            closer.Start();
+            string[] text;
+            try
+            {
+                using (var pdf = new Pdf(file)) text = pdf.ReadPageText(0, false).SelectMany(p => p.Text).ToArray();
+            }
+            finally { closer.Dispose(); }
+            Assert.Equal(new[] { "Before", "After" }, text);
+
+            File.WriteAllText(file, "A text file, not a PDF file at all.");
+            Assert.Equal("Invalid PDF file.", Record.Exception(() => new Pdf(file)).Message);
         }
 
         [Fact]

@@ -66,14 +66,46 @@ namespace AllaRa.Tests
         /// <summary>The XMP metadata that the PDF's catalog refers to, as poppler's pdfinfo reads it; empty without.</summary>
         internal static string Metadata(string file)
         {
-            var start = new System.Diagnostics.ProcessStartInfo("pdfinfo", "-meta \"" + file + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            string output = Info("-meta", file);
+            int xmp = output.IndexOf("<?xpacket", StringComparison.Ordinal);
+            return xmp < 0 ? string.Empty : output.Substring(xmp);
+        }
+
+        /// <summary>What poppler's pdfinfo prints of the PDF with the option.</summary>
+        internal static string Info(string option, string file)
+        {
+            var start = new System.Diagnostics.ProcessStartInfo("pdfinfo", option + " \"" + file + "\"") { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8 };
             using (var process = System.Diagnostics.Process.Start(start))
             {
                 string output = process.StandardOutput.ReadToEnd();
                 process.WaitForExit();
-                int xmp = output.IndexOf("<?xpacket", StringComparison.Ordinal);
-                return xmp < 0 ? string.Empty : output.Substring(xmp);
+                return output;
             }
+        }
+
+        /// <summary>A one-page PDF whose page content is the text given, compressed.</summary>
+        internal static byte[] MinimalPdf(string content)
+        {
+            var packed = new MemoryStream();
+            packed.Write(new byte[] { 0x78, 0x9C }, 0, 2);
+            using (var deflate = new System.IO.Compression.DeflateStream(packed, System.IO.Compression.CompressionMode.Compress, true))
+                deflate.Write(Encoding.ASCII.GetBytes(content), 0, content.Length);
+            Encoding latin1 = Encoding.GetEncoding(28591);
+            string[] objects = { "<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 200 200] /Contents 4 0 R >>",
+                "<< /Length " + packed.Length + " /Filter /FlateDecode >>\nstream\n" + latin1.GetString(packed.ToArray()) + "\nendstream" };
+            var pdf = new StringBuilder("%PDF-1.4\n");
+            var offsets = new List<int>();
+            for (int i = 0; i < objects.Length; i++)
+            {
+                offsets.Add(pdf.Length);
+                pdf.Append(i + 1).Append(" 0 obj\n").Append(objects[i]).Append("\nendobj\n");
+            }
+            int xref = pdf.Length;
+            pdf.Append("xref\n0 5\n0000000000 65535 f \n");
+            foreach (int offset in offsets) pdf.Append(offset.ToString("D10")).Append(" 00000 n \n");
+            pdf.Append("trailer\n<< /Size 5 /Root 1 0 R >>\nstartxref\n").Append(xref).Append("\n%%EOF\n");
+            return latin1.GetBytes(pdf.ToString());
         }
 
         /// <summary>The page objects of a PDF in page order, as "N 0 R".</summary>
@@ -90,6 +122,9 @@ namespace AllaRa.Tests
         {
             string folder = Servers.NewFolder();
             string batch = ImageFiles.Batch(2, 2);
+            // A value beyond ASCII: a text string in UTF-16BE after its byte order mark.
+            string values = Path.Combine(batch, "doc02", "values.txt");
+            File.WriteAllText(values, File.ReadAllText(values).Replace("tags 2", "étiquette 2"));
             var settings = Settings.For(Destination.Protocol.Ftp, folder);
             ImageFiles.Setup<CB_Exporter.Image.PDF.SetupDialog>(new ExporterImagePdf(), settings, batch, d =>
             {
@@ -114,7 +149,8 @@ namespace AllaRa.Tests
             for (int d = 1; d <= 2; d++)
             {
                 string pdf = ImageFiles.Text(Path.Combine(folder, "B", "0000000" + d + ".PDF"));
-                foreach (string entry in new[] { "/Title (INV100" + d + ")", "/Author (Customer " + d + ")", "/Subject (Topic " + d + ")", "/Keywords (tags " + d + ")",
+                string keywords = d == 1 ? "tags 1" : Encoding.GetEncoding(28591).GetString(new byte[] { 0xFE, 0xFF }.Concat(Encoding.BigEndianUnicode.GetBytes("étiquette 2")).ToArray());
+                foreach (string entry in new[] { "/Title (INV100" + d + ")", "/Author (Customer " + d + ")", "/Subject (Topic " + d + ")", "/Keywords (" + keywords + ")",
                     "/PageMode /UseThumbs", "/PageLayout /OneColumn", "/OpenAction [" + ImageFiles.Pages(pdf)[1] + " /FitH 0]",
                     "/FitWindow true", "/CenterWindow true", "/DisplayDocTitle true", "/HideMenubar true", "/HideToolbar true", "/HideWindowUI true" })
                     Assert.Contains(entry, pdf);
@@ -177,6 +213,23 @@ namespace AllaRa.Tests
                 ImageFiles.Ok(d);
             });
             Assert.Null(setup);
+        }
+
+        [Fact]
+        public void APatchedPdfIsPatchedAgainAndItsCustomFieldNamesKeepTheirDelimiters()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pdf");
+            File.WriteAllBytes(file, ImageFiles.MinimalPdf("BT /Helv 12 Tf 10 150 Td (Text) Tj ET\n"));
+            var fields = new Dictionary<string, string> { { "Cost/Unit", "5 (EUR)" } };
+            Pdf.Patch(file, new PdfSettings { ResizeToPage = true, UseCustomProperties = true, CustomProperties = new List<string> { "Cost/Unit" } }, fields, new List<Bookmark>(), false, false);
+            Assert.Matches("Cost/Unit: +5 \\(EUR\\)\n", ImageFiles.Info("-custom", file));
+
+            // Its catalog has viewer preferences now; this time no index fields are given.
+            Pdf.Patch(file, new PdfSettings { Center = true, UseCustomProperties = true, CustomProperties = new List<string> { "Cost/Unit" } }, null, new List<Bookmark>(), false, false);
+            string pdf = ImageFiles.Text(file);
+            Assert.Contains("/CenterWindow true", pdf.Substring(pdf.LastIndexOf("/Type /Catalog", StringComparison.Ordinal)));
+            Assert.DoesNotContain("/FitWindow", pdf.Substring(pdf.LastIndexOf("/Type /Catalog", StringComparison.Ordinal)));
+            Assert.Matches("Pages: +1\n", ImageFiles.Info("", file));
         }
 
         [Fact]

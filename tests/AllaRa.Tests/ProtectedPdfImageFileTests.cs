@@ -139,6 +139,27 @@ namespace AllaRa.Tests
             }
         }
 
+        [Fact]
+        public void EachOfManyPagesKeepsItsBookmark()
+        {
+            string page = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
+            using (var bitmap = new System.Drawing.Bitmap(50, 50))
+            {
+                using (var g = System.Drawing.Graphics.FromImage(bitmap)) g.Clear(System.Drawing.Color.White);
+                bitmap.Save(page, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            string batch = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "B");
+            Directory.CreateDirectory(Path.Combine(batch, "doc01"));
+            for (int p = 1; p <= 50; p++) File.Copy(page, Path.Combine(batch, "doc01", "p" + p.ToString("D2") + ".png"));
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+
+            new ExporterImageProtectedPdf().Convert(new DiskBatch(batch).GetDocument(1), file, new Dictionary<string, string>(),
+                Enumerable.Range(0, 50).Select(p => new Bookmark(p, "Page " + (p + 1))).ToList());
+            string pdf = ImageFiles.Text(file);
+            Assert.Contains("/Title (Page 1)\r", pdf);
+            Assert.Contains("/Title (Page 50)\r", pdf);
+        }
+
         /// <summary>Counts and closes the next message box that the code under test shows.</summary>
         private static void OnNextMessage(Action shown)
         {

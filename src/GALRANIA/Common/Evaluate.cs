@@ -225,6 +225,14 @@ namespace GALRANIA.Common
             }
             else
             {
+              // The nested submenu goes under the top-level submenu of this option's Menu, opened
+              // here when an option of another Menu, or none, came before.
+              if (subMenu[0] == null || subMenu[0].Caption != option.Menu)
+              {
+                subMenu[0] = new BarSubItem(menu.Manager, option.Menu);
+                subMenu[1] = null;
+                menu.ItemLinks.Add(subMenu[0], separator); // Last button param
+              }
               if (subMenu[1] == null || subMenu[1].Caption != option.SubMenu)
               {
                 subMenu[1] = new BarSubItem(menu.Manager, option.SubMenu);

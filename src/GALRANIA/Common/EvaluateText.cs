@@ -101,8 +101,14 @@ namespace GALRANIA.Common {
                         }
                         subItem[0].ItemLinks.Add(button);
                     } else { // two levels submenu
-                        // Needs the first-level submenu opened by this option or an earlier one.
-                        // Consecutive options with the same SubMenu share it.
+                        // The first-level submenu of this option's Menu is opened here when an
+                        // option of another Menu, or none, came before. Consecutive options with
+                        // the same SubMenu share it.
+                        if (subItem[0] == null || subItem[0].Caption != option.Menu) {
+                            subItem[0] = new BarSubItem(menu.Manager, option.Menu);
+                            subItem[1] = null;
+                            menu.ItemLinks.Add(subItem[0], beginGroup);
+                        }
                         if (subItem[1] == null || subItem[1].Caption != option.SubMenu) {
                             subItem[1] = new BarSubItem(menu.Manager, option.SubMenu);
                             subItem[0].ItemLinks.Add(subItem[1]);

@@ -66,19 +66,22 @@ namespace GALRANIA.Common
 
     /// <summary>
     /// Each Open needs one Close. The last one deletes the directory and resets the paths and
-    /// counter. Close with no path set does nothing.
+    /// counter. Close with no path set does nothing. Both run under the same lock.
     /// </summary>
     internal static void Close()
     {
-      if (!string.IsNullOrEmpty(m_Path))
+      lock (NewInstanceLock)
       {
-        if (0 == --m_Clients)
+        if (!string.IsNullOrEmpty(m_Path))
         {
-          Utilities.DeleteDirectory(m_Path);
+          if (0 == --m_Clients)
+          {
+            Utilities.DeleteDirectory(m_Path);
 
-          m_Path = string.Empty;
-          m_ShortPath = string.Empty;
-          m_FileNumber = 0;
+            m_Path = string.Empty;
+            m_ShortPath = string.Empty;
+            m_FileNumber = 0;
+          }
         }
       }
     }

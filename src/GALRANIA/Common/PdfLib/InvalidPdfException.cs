@@ -6,7 +6,7 @@ namespace GALRANIA.Common.PdfLib {
     /// </summary>
     public class InvalidPdfException : Exception {
         private readonly string m_Message = "Invalid PDF file.";
-        public virtual string Message { get { return m_Message; } }
+        public override string Message { get { return m_Message; } }
         public InvalidPdfException() : base() { }
         public InvalidPdfException(string message) : base() { m_Message = message; }
     } // class InvalidPdfException

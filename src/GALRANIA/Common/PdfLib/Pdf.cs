@@ -61,7 +61,13 @@ namespace GALRANIA.Common.PdfLib {
         #region Constructor & properties
             internal Pdf (string fileName) {
                 m_SourceFileName = fileName;
-                LoadPdfHeader ();
+                // A file that can't be read is closed here: no caller holds the object to dispose.
+                try {
+                    LoadPdfHeader ();
+                } catch {
+                    CloseSource ();
+                    throw;
+                }
             }
 
             internal int CatalogObjectNumber {
@@ -138,7 +144,7 @@ namespace GALRANIA.Common.PdfLib {
 
                 int objectNumber = JpgLayerNumber(pageIndex, out imageSize);
 
-                if (imageSize.Width == 0 || imageSize.Height == 0 || objectNumber == 0) {
+                if (imageSize.Width == 0 || imageSize.Height == 0 || 0 >= objectNumber) {
                     throw new InvalidPdfException();
                 }
 
@@ -510,7 +516,7 @@ namespace GALRANIA.Common.PdfLib {
                                 int firstObjectNumber = NewObject ();
                                 int outlinesCount = bookmarks.Count;
                                 if (outlinesCount > m_PageObjectNumbers.Count) {
-                                    outlinesCount = m_PageObjectNumbers.Count - 1;
+                                    outlinesCount = m_PageObjectNumbers.Count;
                                 }
                                 for (int i = 1; i < outlinesCount; i++) {
                                     NewObject ();
@@ -540,7 +546,7 @@ namespace GALRANIA.Common.PdfLib {
                             bool includeCustomProperties = false;
                             List<string> allowedCustomProperties = new List<string> (settings.CustomProperties);
                             #region Check if one of the custom properties contains data
-                                if (settings.UseCustomProperties) {
+                                if (settings.UseCustomProperties && null != indexFields) {
                                     foreach (KeyValuePair<string, string> pair in indexFields) {
                                         if (allowedCustomProperties.Contains (pair.Key) && !string.IsNullOrEmpty (pair.Value)) {
                                             includeCustomProperties = true;
@@ -1096,6 +1102,8 @@ namespace GALRANIA.Common.PdfLib {
 
                             default:
                                 MessageBox.Show (string.Format ("Operator is not yet handled: {0}", token), "PdfReader");
+                                // An operator takes all the operands before it.
+                                stackCount = 0;
                                 break;
                         }
                     } else {
@@ -1558,7 +1566,7 @@ namespace GALRANIA.Common.PdfLib {
 
             private int ReadObjectOffset (BinaryReader reader, IEnumerable<XRef> xrefTables, int objectNumber) {
                 foreach (XRef table in xrefTables) {
-                    if (table.First <= objectNumber && objectNumber <= table.First + table.Count) {
+                    if (table.First <= objectNumber && objectNumber < table.First + table.Count) {
                         byte[] bytes = ReadBytes (reader, table.Offset + 20 * (objectNumber - table.First), 20);
                         if ('n' == bytes[17]) {  // 'n' for "In use" 
                             return Convert.ToInt32 (System.Text.Encoding.ASCII.GetString (bytes, 0, 10));
@@ -1582,10 +1590,10 @@ namespace GALRANIA.Common.PdfLib {
             internal static bool IsKey (byte[] bytes, ref int index, byte[] keyBytes) {
                 SkipWhiteSpaces (bytes, ref index);
                 for (int i = 0; i < keyBytes.Length; i++) {
-                    if (keyBytes[i] != bytes[index + i]) {
+                    if (index + i >= bytes.Length) {
                         return false;
                     }
-                    if (index + i >= bytes.Length) {
+                    if (keyBytes[i] != bytes[index + i]) {
                         return false;
                     }
                 }
@@ -1666,9 +1674,13 @@ namespace GALRANIA.Common.PdfLib {
 
         public DateTime BootUpTime () {
             try {
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher (new SelectQuery ("SELECT LastBootUpTime FROM Win32_OperatingSystem WHERE Primary='true'"));
-                foreach (ManagementObject operatingSystem in searcher.Get ()) {
-                    return ManagementDateTimeConverter.ToDateTime (operatingSystem.Properties["LastBootUpTime"].Value.ToString ());
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher (new SelectQuery ("SELECT LastBootUpTime FROM Win32_OperatingSystem WHERE Primary='true'")))
+                using (ManagementObjectCollection operatingSystems = searcher.Get ()) {
+                    foreach (ManagementObject operatingSystem in operatingSystems) {
+                        using (operatingSystem) {
+                            return ManagementDateTimeConverter.ToDateTime (operatingSystem.Properties["LastBootUpTime"].Value.ToString ());
+                        }
+                    }
                 }
             }
             // Mono has no WMI: the boot time then comes from the milliseconds since the system started.
@@ -1679,11 +1691,12 @@ namespace GALRANIA.Common.PdfLib {
         #region Patching services
             internal static string NameString (string value) {
                 // PDF 1.7 page 53: Name Objects: http://partners.adobe.com/public/developer/en/pdf/PDFReference16.pdf
-                // hex digits shall be converted to the 8-bit heximal character code they represent
+                // hex digits shall be converted to the 8-bit heximal character code they represent;
+                // the delimiters and '#' are written that way too.
                 byte[] utf8 = System.Text.Encoding.UTF8.GetBytes(value);
                 StringBuilder result = new StringBuilder();
                 foreach (byte code in utf8) {
-                    if (33 <= code && code <= 126) {
+                    if (33 <= code && code <= 126 && 0 > "#%()/<>[]{}".IndexOf((char) code)) {
                         result.Append((char) code);
                     } else {
                         result.Append(string.Format("#{0:X2}", code));
@@ -1834,7 +1847,22 @@ namespace GALRANIA.Common.PdfLib {
                     if (IsKey (dicoBytes, ref i, bytesKey)) {
                         switch (entryType) {
                             case EntryType.Dico:
-                                throw new InvalidPdfException ();
+                                // Up to the >> that closes the dictionary, nested ones included;
+                                // a reference ends at the next key, as below.
+                                int depth = 0;
+                                while (i < dicoBytes.Length && (0 < depth || 47 != dicoBytes[i])) {
+                                    if (60 == dicoBytes[i] && i + 1 < dicoBytes.Length && 60 == dicoBytes[i + 1]) {
+                                        ++depth;
+                                        ++i;
+                                    } else if (62 == dicoBytes[i] && i + 1 < dicoBytes.Length && 62 == dicoBytes[i + 1]) {
+                                        --depth;
+                                        ++i;
+                                    } else if (SkipLiteralString (dicoBytes, ref i)) {
+                                        continue;
+                                    }
+                                    ++i;
+                                }
+                                break;
 
                             case EntryType.Array:
                                 SkipWhiteSpaces (dicoBytes, ref i);

@@ -43,10 +43,10 @@ namespace GALRANIA.Common.PdfLib
             m_Output = output;
             m_Compliance = compliance;
             m_Settings = settings;
-            // Each page uses three objects (content, image, page); the extra 50 slots cover
-            // catalog, info, metadata, structure, profile, outlines, bookmarks and encryption
-            // objects. Example: 10 pages give 80 slots.
-            m_ObjectOffset = new int[pageCount * 3 + 50];
+            // Each page uses three objects (content, image, page) and each bookmark one; the extra
+            // 50 slots cover catalog, info, metadata, structure, profile, outlines and encryption
+            // objects. Example: 10 pages and no bookmarks give 80 slots.
+            m_ObjectOffset = new int[pageCount * 3 + bookmarks.Count + 50];
             m_PageObjectNumbers = new int[pageCount];
             m_Bookmarks = bookmarks;
 
@@ -214,13 +214,14 @@ namespace GALRANIA.Common.PdfLib
         /// <returns></returns>
         internal static string NameString(string value)
         {
-            // Names are escaped per byte of UTF-8: printable ASCII stays as is, everything else,
-            // including space, becomes #XX. Example: "a b" becomes "a#20b".
+            // Names are escaped per byte of UTF-8: printable ASCII but the delimiters and '#'
+            // stays as is, everything else, including space, becomes #XX. Example: "a b/c"
+            // becomes "a#20b#2Fc".
             var bytes = Encoding.UTF8.GetBytes(value);
             var name = new StringBuilder();
             foreach (var unicode in bytes)
             {
-                if (0x21 <= unicode && unicode <= 0x7e)
+                if (0x21 <= unicode && unicode <= 0x7e && 0 > "#%()/<>[]{}".IndexOf((char) unicode))
                 {
                     name.Append((char) unicode);
                 }
@@ -696,7 +697,7 @@ namespace GALRANIA.Common.PdfLib
                 // The offset sign decides the suffix; zero offset is written as Z.
                 if (0.0 > timeZone.TotalMinutes)
                 {
-                    timeFormat += string.Format("-{0:D2}:{1:D2}", (int)timeZone.TotalHours, timeZone.Minutes);
+                    timeFormat += string.Format("-{0:D2}:{1:D2}", Math.Abs((int)timeZone.TotalHours), Math.Abs(timeZone.Minutes));
                 }
                 else if (0.0 < timeZone.TotalMinutes)
                 {
@@ -753,7 +754,7 @@ namespace GALRANIA.Common.PdfLib
                 // number.
                 if (countBookmarks > m_PageObjectNumbers.Length)
                 {
-                    countBookmarks = m_PageObjectNumbers.Length - 1;
+                    countBookmarks = m_PageObjectNumbers.Length;
                 }
                 for (var i = 1; i < countBookmarks; i++)
                 {
@@ -1006,11 +1007,16 @@ namespace GALRANIA.Common.PdfLib
         {
             try
             {
-                var searcher = new ManagementObjectSearcher(new SelectQuery("SELECT LastBootUpTime FROM Win32_OperatingSystem WHERE Primary='true'"));
-                foreach (var o in searcher.Get())
+                using (var searcher = new ManagementObjectSearcher(new SelectQuery("SELECT LastBootUpTime FROM Win32_OperatingSystem WHERE Primary='true'")))
+                using (var results = searcher.Get())
                 {
-                    var managementObject = (ManagementObject)o;
-                    return ManagementDateTimeConverter.ToDateTime(managementObject.Properties["LastBootUpTime"].Value.ToString());
+                    foreach (var o in results)
+                    {
+                        using (var managementObject = (ManagementObject)o)
+                        {
+                            return ManagementDateTimeConverter.ToDateTime(managementObject.Properties["LastBootUpTime"].Value.ToString());
+                        }
+                    }
                 }
             }
             // Mono has no WMI: the boot time then comes from the milliseconds since the system started.

@@ -24,7 +24,7 @@ namespace GALRANIA.Common.PdfLib.Express {
 
                 string content = Resource.ResourceManager.GetString(
                     string.Format(ver31 ? "PDFExportSettings_3_1_{0}" : "PDFExportSettings_3_2_{0}",
-                        culture.Name.Substring(0, 2)), Resource.Culture);
+                        culture.TwoLetterISOLanguageName), Resource.Culture);
 
                 // A language with no localized resource falls back to the neutral settings for the
                 // same version.

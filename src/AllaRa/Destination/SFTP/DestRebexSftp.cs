@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using GALRANIA.Common;
 using Rebex.Net;
 
@@ -285,8 +286,9 @@ namespace AllaRa.Destination.SFTP
 		#endregion
 
 		/// <summary>
-		/// After a failed release, the files this session uploaded are deleted and then the
-		/// directories it created, newest first, so each is empty by then.
+		/// After a failed release, the files this session uploaded (each once, though a name
+		/// sent again is recorded again) are deleted and then the directories it created, newest
+		/// first, so each is empty by then.
 		/// </summary>
 		private void CloseFtp()
 		{
@@ -294,7 +296,7 @@ namespace AllaRa.Destination.SFTP
 			{
 				if (m_DeleteFiles)
 				{
-					foreach (var file in m_FilesCreated)
+					foreach (var file in m_FilesCreated.Distinct())
 						m_Ftp.DeleteFile(file);
 					foreach (var directory in m_DirectoriesCreated)
 						m_Ftp.RemoveDirectory(directory);

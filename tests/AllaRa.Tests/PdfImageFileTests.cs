@@ -227,8 +227,9 @@ namespace AllaRa.Tests
             // Its catalog has viewer preferences now; this time no index fields are given.
             Pdf.Patch(file, new PdfSettings { Center = true, UseCustomProperties = true, CustomProperties = new List<string> { "Cost/Unit" } }, null, new List<Bookmark>(), false, false);
             string pdf = ImageFiles.Text(file);
-            Assert.Contains("/CenterWindow true", pdf.Substring(pdf.LastIndexOf("/Type /Catalog", StringComparison.Ordinal)));
-            Assert.DoesNotContain("/FitWindow", pdf.Substring(pdf.LastIndexOf("/Type /Catalog", StringComparison.Ordinal)));
+            string catalog = pdf.Substring(pdf.LastIndexOf("/Type /Catalog", StringComparison.Ordinal));
+            Assert.Contains("/CenterWindow true", catalog);
+            Assert.DoesNotContain("/FitWindow", catalog);
             Assert.Matches("Pages: +1\n", ImageFiles.Info("", file));
         }
 

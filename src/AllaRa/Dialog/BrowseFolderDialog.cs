@@ -44,7 +44,7 @@ namespace AllaRa.Dialog {
         var parent = node;
         // Relative path below the root, e.g. root "/a" and "/a/b/c" give "b/c", walked as "b" then
         // "c"; "/ab" is not below "/a".
-        var path = ((m_Folder + "/").StartsWith(root.Path.TrimEnd('/') + "/") ? m_Folder + "/" : root.Path).Substring(root.Path.TrimEnd('/').Length).Trim(new char[] { '/' });
+        var path = ((m_Folder + "/").StartsWith(root.Path.TrimEnd('/') + "/") ? m_Folder : root.Path).Substring(root.Path.TrimEnd('/').Length).Trim(new char[] { '/' });
         foreach (var part in path.Split(new char[] { '/' })) {
           var found = false;
           foreach (DevExpress.XtraTreeList.Nodes.TreeListNode child in parent.Nodes) {

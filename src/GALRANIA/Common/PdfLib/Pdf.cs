@@ -1847,20 +1847,18 @@ namespace GALRANIA.Common.PdfLib {
                     if (IsKey (dicoBytes, ref i, bytesKey)) {
                         switch (entryType) {
                             case EntryType.Dico:
-                                // Up to the >> that closes the dictionary, nested ones included;
-                                // a reference ends at the next key, as below.
-                                int depth = 0;
-                                while (i < dicoBytes.Length && (0 < depth || 47 != dicoBytes[i])) {
-                                    if (60 == dicoBytes[i] && i + 1 < dicoBytes.Length && 60 == dicoBytes[i + 1]) {
-                                        ++depth;
+                                // A dictionary up to its >>, read as ReadObject reads one; a
+                                // reference ends at the next key, as below.
+                                SkipWhiteSpaces (dicoBytes, ref i);
+                                if (60 == dicoBytes[i] && 60 == dicoBytes[i + 1]) {
+                                    i += 2;
+                                    SkipWhiteSpaces (dicoBytes, ref i);
+                                    SkipDico (dicoBytes, ref i);
+                                    i += 2;
+                                } else {
+                                    while ((i < dicoBytes.Length) && (47 != dicoBytes[i])) {
                                         ++i;
-                                    } else if (62 == dicoBytes[i] && i + 1 < dicoBytes.Length && 62 == dicoBytes[i + 1]) {
-                                        --depth;
-                                        ++i;
-                                    } else if (SkipLiteralString (dicoBytes, ref i)) {
-                                        continue;
                                     }
-                                    ++i;
                                 }
                                 break;
 
